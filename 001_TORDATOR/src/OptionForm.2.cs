@@ -23,7 +23,7 @@ namespace TORDATOR
                 mode = value;
                 switch (mode)
                 {
-                    case Modes.Remember:
+                    case Modes.rememberMode:
                         remPanel.BringToFront();
                         remPanel.Focus();
                         // The global settings panel is hidden on every mode change, so it never
@@ -38,8 +38,8 @@ namespace TORDATOR
                         prcButton.NormalImage = TORDATOR.Properties.Resources.ButtonNormal;
                         chaButton.NormalImage = TORDATOR.Properties.Resources.ButtonNormal;
                         break;
-                    case Modes.Practice:
-                    case Modes.Predefine:
+                    case Modes.knowPracticeMode:
+                    case Modes.handPracticeMode:
                         prcPanel.BringToFront();
                         prcPanel.Focus();
                         if (ifShowGlobelSettingPanel)
@@ -50,7 +50,7 @@ namespace TORDATOR
                         prcButton.NormalImage = button9.NormalImage;
                         chaButton.NormalImage = TORDATOR.Properties.Resources.ButtonNormal;
                         break;
-                    case Modes.Challenge:
+                    case Modes.challengeMode:
                         chaPanel.BringToFront();
                         chaPanel.Focus();
                         if (ifShowGlobelSettingPanel)
@@ -142,16 +142,16 @@ namespace TORDATOR
                     button7.Caption = "隐藏全局设置";
                     switch (mode)
                     {
-                        case Modes.Remember:
+                        case Modes.rememberMode:
                             golbalPanel.BackColor = remPanel.BackColor;
                             break;
-                        case Modes.Practice:
+                        case Modes.knowPracticeMode:
                             golbalPanel.BackColor = prcPanel.BackColor;
                             break;
-                        case Modes.Predefine:
+                        case Modes.handPracticeMode:
                             golbalPanel.BackColor = prcPanel.BackColor;
                             break;
-                        case Modes.Challenge:
+                        case Modes.challengeMode:
                             golbalPanel.BackColor = chaPanel.BackColor;
                             break;
                     }
@@ -242,7 +242,7 @@ namespace TORDATOR
             this.IfShowGlobelSettingPanel = false;
             this.changedSetting = false;
             // Outside challenge mode, the first level is preselected.
-            if (mf.Mode != Modes.Challenge)
+            if (mf.Mode != Modes.challengeMode)
             {
                 current_level = MainForm.challenge_Level[0];
             }
@@ -556,7 +556,7 @@ namespace TORDATOR
                     case Keys.Right:
                         // C7 is the last key, so Right, Tab or Enter stops there. Left stops at
                         // enum value 1, the first key.
-                        if (((pianoKeyLabel)(sender)).PianoKey != PianoKey.C7)
+                        if (((pianoKeyLabel)(sender)).PianoKey != PianoKey.c4)
                         {
                             PianoKey pk = ((pianoKeyLabel)(sender)).PianoKey;
                             pk++;
@@ -622,16 +622,16 @@ namespace TORDATOR
                 // images.
                 switch (Mode)
                 {
-                    case Modes.Remember:
+                    case Modes.rememberMode:
                         button3_Click(null, null);
                         break;
-                    case Modes.Practice:
+                    case Modes.knowPracticeMode:
                         button5_Click(null, null);
                         break;
-                    case Modes.Predefine:
+                    case Modes.handPracticeMode:
                         button5_Click(null, null);
                         break;
-                    case Modes.Challenge:
+                    case Modes.challengeMode:
                         button6_Click(null, null);
                         break;
 
@@ -706,17 +706,17 @@ namespace TORDATOR
 
         private void button3_Click(object sender, EventArgs e)
         {
-            Mode = Modes.Remember;
+            Mode = Modes.rememberMode;
         }
 
         private void button5_Click(object sender, EventArgs e)
         {
-            Mode = Modes.Practice;
+            Mode = Modes.knowPracticeMode;
         }
 
         private void button6_Click(object sender, EventArgs e)
         {
-            Mode = Modes.Challenge;
+            Mode = Modes.challengeMode;
         }
 
         private void button10_Click(object sender, EventArgs e)
@@ -728,7 +728,7 @@ namespace TORDATOR
                 remButton.MoveImage = button10.MoveImage;
                 remButton.DownImage = button10.DownImage;
                 remPanel.BackColor = OP.color1;
-                if (Mode == Modes.Remember)
+                if (Mode == Modes.rememberMode)
                 {
                     remButton.NormalImage = button10.NormalImage;
                 }
@@ -744,7 +744,7 @@ namespace TORDATOR
                 prcButton.MoveImage = button9.MoveImage;
                 prcButton.DownImage = button9.DownImage;
                 prcPanel.BackColor = OP.color2;
-                if (Mode == Modes.Practice || Mode == Modes.Predefine)
+                if (Mode == Modes.knowPracticeMode || Mode == Modes.handPracticeMode)
                 {
                     prcButton.NormalImage = button9.NormalImage;
                 }
@@ -760,7 +760,7 @@ namespace TORDATOR
                 chaButton.MoveImage = button8.MoveImage;
                 chaButton.DownImage = button8.DownImage;
                 chaPanel.BackColor = OP.color3;
-                if (Mode == Modes.Challenge)
+                if (Mode == Modes.challengeMode)
                 {
                     chaButton.NormalImage = button8.NormalImage;
                 }

@@ -201,88 +201,88 @@ namespace TORDATOR
             List<StaffPitch> staffRangeAll;
             staffRangeHigh = new List<StaffPitch>(new StaffPitch[] 
             { 
-                StaffPitch.C6,      //15
-                StaffPitch.D6,	    //16
-                StaffPitch.E6,	    //17
-                StaffPitch.F6,	    //18
-                StaffPitch.G6,	    //19
-                StaffPitch.A6,	    //20
-                StaffPitch.B6,	    //21
-                StaffPitch.C7,	    //22
-                StaffPitch.D7,	    //23
-                StaffPitch.E7,	    //24
-                StaffPitch.F7,	    //25
-                StaffPitch.G7,	    //26
-                StaffPitch.A7,	    //27
-                StaffPitch.B7,	    //28
-                StaffPitch.C8,	    //29
-                StaffPitch.D8,	    //30
-                StaffPitch.E8,	    //31
-                StaffPitch.F8,	    //32
-                StaffPitch.G8,	    //33
-                StaffPitch.A8,	    //34
-                StaffPitch.B8,	    //35
-                StaffPitch.C9,	    //36
+                StaffPitch.c1,      //15
+                StaffPitch.d1,	    //16
+                StaffPitch.e1,	    //17
+                StaffPitch.f1,	    //18
+                StaffPitch.g1,	    //19
+                StaffPitch.a1,	    //20
+                StaffPitch.b1,	    //21
+                StaffPitch.c2,	    //22
+                StaffPitch.d2,	    //23
+                StaffPitch.e2,	    //24
+                StaffPitch.f2,	    //25
+                StaffPitch.g2,	    //26
+                StaffPitch.a2,	    //27
+                StaffPitch.b2,	    //28
+                StaffPitch.c3,	    //29
+                StaffPitch.d3,	    //30
+                StaffPitch.e3,	    //31
+                StaffPitch.f3,	    //32
+                StaffPitch.g3,	    //33
+                StaffPitch.a3,	    //34
+                StaffPitch.b3,	    //35
+                StaffPitch.c4,	    //36
             });
 
             staffRangeLow = new List<StaffPitch>(new StaffPitch[]       //14个
             {
-                StaffPitch.A,	    //1
-                StaffPitch.B,	    //2
-                StaffPitch.C1,	    //3
-                StaffPitch.D1,	    //4
-                StaffPitch.E1,	    //5
-                StaffPitch.F1,	    //6
-                StaffPitch.G1,	    //7
-                StaffPitch.A1,	    //8
-                StaffPitch.B1,	    //9
-                StaffPitch.C2,	    //10
-                StaffPitch.D2,	    //11
-                StaffPitch.E2,	    //12
-                StaffPitch.F2,	    //13
-                StaffPitch.G2,	    //14
+                StaffPitch._C,	    //1
+                StaffPitch._D,	    //2
+                StaffPitch._E,	    //3
+                StaffPitch._F,	    //4
+                StaffPitch._G,	    //5
+                StaffPitch._A,	    //6
+                StaffPitch._B,	    //7
+                StaffPitch.c,	    //8
+                StaffPitch.d,	    //9
+                StaffPitch.e,	    //10
+                StaffPitch.f,	    //11
+                StaffPitch.g,	    //12
+                StaffPitch.a,	    //13
+                StaffPitch.b,	    //14
             });
 
             // The full range is the low list followed by the high list; the trailing numbers count
             // the entries.
             staffRangeAll = new List<StaffPitch>(new StaffPitch[]       //36个
             {
-                StaffPitch.A,	    //1
-                StaffPitch.B,	    //2
-                StaffPitch.C1,	    //3
-                StaffPitch.D1,	    //4
-                StaffPitch.E1,	    //5
-                StaffPitch.F1,	    //6
-                StaffPitch.G1,	    //7
-                StaffPitch.A1,	    //8
-                StaffPitch.B1,	    //9
-                StaffPitch.C2,	    //10
-                StaffPitch.D2,	    //11
-                StaffPitch.E2,	    //12
-                StaffPitch.F2,	    //13
-                StaffPitch.G2,	    //14
-                StaffPitch.C6,      //15
-                StaffPitch.D6,	    //16
-                StaffPitch.E6,	    //17
-                StaffPitch.F6,	    //18
-                StaffPitch.G6,	    //19
-                StaffPitch.A6,	    //20
-                StaffPitch.B6,	    //21
-                StaffPitch.C7,	    //22
-                StaffPitch.D7,	    //23
-                StaffPitch.E7,	    //24
-                StaffPitch.F7,	    //25
-                StaffPitch.G7,	    //26
-                StaffPitch.A7,	    //27
-                StaffPitch.B7,	    //28
-                StaffPitch.C8,	    //29
-                StaffPitch.D8,	    //30
-                StaffPitch.E8,	    //31
-                StaffPitch.F8,	    //32
-                StaffPitch.G8,	    //33
-                StaffPitch.A8,	    //34
-                StaffPitch.B8,	    //35
-                StaffPitch.C9,	    //36
+                StaffPitch._C,	    //1
+                StaffPitch._D,	    //2
+                StaffPitch._E,	    //3
+                StaffPitch._F,	    //4
+                StaffPitch._G,	    //5
+                StaffPitch._A,	    //6
+                StaffPitch._B,	    //7
+                StaffPitch.c,	    //8
+                StaffPitch.d,	    //9
+                StaffPitch.e,	    //10
+                StaffPitch.f,	    //11
+                StaffPitch.g,	    //12
+                StaffPitch.a,	    //13
+                StaffPitch.b,	    //14
+                StaffPitch.c1,      //15
+                StaffPitch.d1,	    //16
+                StaffPitch.e1,	    //17
+                StaffPitch.f1,	    //18
+                StaffPitch.g1,	    //19
+                StaffPitch.a1,	    //20
+                StaffPitch.b1,	    //21
+                StaffPitch.c2,	    //22
+                StaffPitch.d2,	    //23
+                StaffPitch.e2,	    //24
+                StaffPitch.f2,	    //25
+                StaffPitch.g2,	    //26
+                StaffPitch.a2,	    //27
+                StaffPitch.b2,	    //28
+                StaffPitch.c3,	    //29
+                StaffPitch.d3,	    //30
+                StaffPitch.e3,	    //31
+                StaffPitch.f3,	    //32
+                StaffPitch.g3,	    //33
+                StaffPitch.a3,	    //34
+                StaffPitch.b3,	    //35
+                StaffPitch.c4,	    //36
             });
 
 
@@ -546,7 +546,7 @@ namespace TORDATOR
             // staffScreen1
             // 
             this.staffScreen1.BuildNoteColor = System.Drawing.Color.Black;
-            this.staffScreen1.Clef = CysaRia.Clef.高音;
+            this.staffScreen1.Clef = CysaRia.Clef.Null;
             this.staffScreen1.HindNoteColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))));
             this.staffScreen1.IfHint = true;
             this.staffScreen1.Location = new System.Drawing.Point(21, 35);
@@ -628,14 +628,14 @@ namespace TORDATOR
                 {
                     PianoKey pk = options.listList[options.keysList.IndexOf(e.KeyCode)][j];
                     // Shift raises every piano key mapped to this computer key by one semitone and
-                    // Control lowers it by one. The last PianoKey value and PianoKey.A are left as
+                    // Control lowers it by one. The last PianoKey value and PianoKey._C are left as
                     // they are, so the result stays inside the enum. This relies on PianoKey
                     // values running from zero without gaps.
                     if (e.Shift == true && pk != (PianoKey)Enum.GetNames(pk.GetType()).Length - 1)
                     {
                         pk = pk + 1;
                     }
-                    else if (e.Control == true && pk > PianoKey.A)
+                    else if (e.Control == true && pk > PianoKey._C)
                     {
                         pk = pk - 1;
                     }
@@ -679,7 +679,7 @@ namespace TORDATOR
                     {
                         pk = pk + 1;
                     }
-                    else if (FKDowning.Contains(e.KeyCode) == true && pk > PianoKey.A)
+                    else if (FKDowning.Contains(e.KeyCode) == true && pk > PianoKey._C)
                     {
                         pk = pk - 1;
                     }
@@ -912,25 +912,25 @@ namespace TORDATOR
             switch (ran.Next(3))
             {
                 case 0:
-                    accidental = Accidental.None;
+                    accidental = Accidental.Null;
                     break;
 
                 case 1:
                     // There is no sharp on C9 and no flat on A, the top and bottom of the pitch
                     // lists, so the ±1 step in StaffToPiano does not go past the ends of PianoKey.
                     accidental = (options.sharpAble &&
-                        staffPitch != StaffPitch.C9) ?
-                        Accidental.Sharp : Accidental.None;
+                        staffPitch != StaffPitch.c4) ?
+                        Accidental.Sharp : Accidental.Null;
                     break;
 
                 case 2:
                     accidental = (options.flatAble &&
-                        staffPitch > StaffPitch.A) ?
-                        Accidental.Flat : Accidental.None;
+                        staffPitch > StaffPitch._C) ?
+                        Accidental.Flat : Accidental.Null;
                     break;
 
                 default:
-                    accidental = Accidental.None;
+                    accidental = Accidental.Null;
                     break;
             }
 
@@ -947,27 +947,27 @@ namespace TORDATOR
             long tick = DateTime.Now.Ticks;
             Random ran = new Random((Int32)(tick & 0xffffffffL) | (Int32)(tick >> 32));
             StaffPitch staffPitch = knowScope[ran.Next(knowScope.Count)];
-            Accidental accidental = Accidental.None;
+            Accidental accidental = Accidental.Null;
             if (current_level.accidental)
             {
                 switch (ran.Next(3))
                 {
                     case 0:
-                        accidental = Accidental.None;
+                        accidental = Accidental.Null;
                         break;
 
                     case 1:
-                        accidental = (staffPitch != StaffPitch.C9) ?
-                        Accidental.Sharp : Accidental.None;
+                        accidental = (staffPitch != StaffPitch.c4) ?
+                        Accidental.Sharp : Accidental.Null;
                         break;
 
                     case 2:
-                        accidental = (staffPitch > StaffPitch.A) ?
-                        Accidental.Flat : Accidental.None;
+                        accidental = (staffPitch > StaffPitch._C) ?
+                        Accidental.Flat : Accidental.Null;
                         break;
 
                     default:
-                        accidental = Accidental.None;
+                        accidental = Accidental.Null;
                         break;
                 }
             }
@@ -1118,7 +1118,7 @@ namespace TORDATOR
             }
             else
             {
-                accidental = Accidental.None;
+                accidental = Accidental.Null;
             }
             staffPitch = (StaffPitch)Enum.Parse(typeof(StaffPitch),
                 temp.Replace("Sharp", ""));
@@ -1196,7 +1196,7 @@ namespace TORDATOR
             }
             else
             {
-                staffScreen1.Clef = Clef.高音;
+                staffScreen1.Clef = Clef.Null;
             }
             // Same formula with the level speed: 30 gives 2000 ms and 120 gives 500 ms.
             timer1.Interval = (int)((60f / _challenge_level.speed) * 1000f);

@@ -34,10 +34,10 @@ namespace CysaRia
         {
             // Cleared first, so each assignment replaces the list instead of appending.
             staffPitchList.Clear();
-            // Relies on enum order. Clefs below _Bass form the first branch, with _F, _C, _G, _D,
+            // Relies on enum order. Clefs below _Bb form the first branch, with _F, _C, _G, _D,
             // _A, _E, _B ascending. Each one adds its own pitches and every earlier group. For
             // example, _G gives the F, C and G groups, 5+6+5 = 16 entries.
-            if (clef < Clef._Bass)
+            if (clef < Clef._Bb)
             {
                 if (clef >= Clef._F)
                 {
@@ -122,8 +122,8 @@ namespace CysaRia
         }
         private static void setSorF()
         {
-            // Uses the same _Bass split as the pitch list.
-            if(clef<Clef._Bass)
+            // Uses the same _Bb split as the pitch list.
+            if(clef<Clef._Bb)
             {
                 sorF = true;//高
             }

@@ -106,6 +106,35 @@ namespace CysaRia
         }
     }
     /// <summary>
+    /// 选项对话框键盘视图里的一个电脑按键, 31x31; getFocus 标出选中的键, dropFocus 取消.
+    /// </summary>
+    public class keyBoardLabel : Label
+    {
+        private Keys key;
+        public keyBoardLabel() : base()
+        {
+            this.BackColor = Color.Transparent;
+            this.Size = new Size(31, 31);
+            this.TextAlign = ContentAlignment.MiddleCenter;
+            this.Font = new Font("宋体", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        }
+        public Keys Key
+        {
+            get { return key; }
+            set { key = value; }
+        }
+        public void getFocus()
+        {
+            this.BackColor = Color.FromArgb(170, Color.Black);
+            this.ForeColor = Color.White;
+        }
+        public void dropFocus()
+        {
+            this.BackColor = Color.Transparent;
+            this.ForeColor = Color.Black;
+        }
+    }
+    /// <summary>
     /// 61 key controls laid over drawn frame art. Hover and press events from each key are
     /// forwarded through EventKeyEnter and EventKeyDown.
     /// </summary>

@@ -74,7 +74,7 @@ namespace CysaRia
             Times = 0;
 
             IfHint = true;
-            sFMode = Modes.RememberMode;
+            sFMode = Modes.rememberMode;
             slideMode = false;
             accidental = Accidental.Null;
             // Alpha 100 draws the hint semi-transparent.
@@ -207,18 +207,18 @@ namespace CysaRia
                 // ChallengeMode also drop pending notes.
                 switch (value)
                 {
-                    case Modes.RememberMode:
+                    case Modes.rememberMode:
                         timer1.Enabled = false;
                         timer2.Enabled = false;
                         break;
-                    case Modes.KnowPracticeMode:
+                    case Modes.knowPracticeMode:
                         timer1.Enabled = false;
                         timer2.Enabled = false;
                         notes.Clear();
                         break;
-                    case Modes.WritePracticeMode:
+                    case Modes.handPracticeMode:
                         break;
-                    case Modes.ChallengeMode:
+                    case Modes.challengeMode:
                         timer1.Enabled = false;
                         timer2.Enabled = false;
                         notes.Clear();
@@ -389,7 +389,7 @@ namespace CysaRia
             // there. WritePracticeMode draws nothing yet still returns true.
             switch (SFMode)
             {
-                case Modes.RememberMode:
+                case Modes.rememberMode:
                     note.Draw(notePictureBox.Image as Bitmap);
                     lastNoteX = point.X;
 
@@ -407,7 +407,7 @@ namespace CysaRia
                         notePictureBox.Image = bm;
                     }
                     break;
-                case Modes.KnowPracticeMode:
+                case Modes.knowPracticeMode:
                     #region
                     // With scrolling on but stopped, a note is refused while earlier ones remain.
                     // The scroll stops when a note reaches the left edge and waits for TestNote to
@@ -440,9 +440,9 @@ namespace CysaRia
                     }
                     #endregion
                     break;
-                case Modes.WritePracticeMode:
+                case Modes.handPracticeMode:
                     break;
-                case Modes.ChallengeMode:
+                case Modes.challengeMode:
                     #region
                     if (!timer2.Enabled && slideMode)
                         if (notes.Count == 0)
@@ -922,7 +922,7 @@ namespace CysaRia
                 timer2.Enabled = false;
             // In KnowPracticeMode the note list moves with the pixels. Scrolling pauses when any
             // note reaches half a hint width from the left edge, until TestNote answers it.
-            if (this.SFMode == Modes.KnowPracticeMode)
+            if (this.SFMode == Modes.knowPracticeMode)
                 foreach (Note n in notes)
                 {
                     n.MidLocation = new Point(n.MidLocation.X - this.PixelSize, n.MidLocation.Y);
@@ -943,7 +943,7 @@ namespace CysaRia
         private void notePictureBox_MouseClick(object sender, MouseEventArgs e)
         {
             // Clicks place notes only in RememberMode; the other modes ignore them.
-            if (this.SFMode != Modes.RememberMode)
+            if (this.SFMode != Modes.rememberMode)
                 return;
 
             // Right click cycles Null, Sharp, Flat, back to Null, and redraws the hint at the

@@ -51,20 +51,21 @@ namespace CysaRia
         #endregion
 
         /// <summary>
-        /// Ini must run first, because IfHint subscribes to notePictureBox and timer2.Interval
-        /// needs the timer. notes and Hights must exist before IniFileds, which fills Hights and
-        /// clears notes through SFMode. ifHint starts false, so setting it true attaches MouseMove
+        /// Ini must run before IfHint, which subscribes to notePictureBox, and timer2.Interval,
+        /// which needs the timer. notes and Hights must exist before IniFileds, which fills Hights
+        /// and clears notes through SFMode; Ini's layout can already resize the control (font
+        /// scaling) and so run IniFileds, so they come before Ini. ifHint starts false, so setting it true attaches MouseMove
         /// once.
         /// </summary>
         public StaffScreen()
         {
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
-            Ini();
             noteSum = 36;
             SFStatus = new bool[2];
             notes = new List<Note>();
             // Indexed by StaffPitch value 1..noteSum; index 0 stays unused.
             Hights = new int[noteSum + 1];
+            Ini();
 
             worked = true;
             speed = 100;

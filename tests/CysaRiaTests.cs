@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CysaRia;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public class CysaRiaTests
+    {
+        private static StaffScreen NewStaff(Modes mode, Clef clef = Clef.Null)
+        {
+            StaffScreen staff = new StaffScreen();
+            staff.Size = new Size(806, 310);
+            staff.SFMode = mode;
+            staff.Clef = clef;
+            return staff;
+        }
+
+        private static Bitmap Notes(StaffScreen staff)
+        {
+            return (Bitmap)staff.Controls.OfType<PictureBox>().First(p => p.Dock == DockStyle.Fill).Image;
+        }
+
+        private static bool Has(Bitmap bm, Color color)
+        {
+            for (int x = 0; x < bm.Width; x++)
+                for (int y = 0; y < bm.Height; y++)
+                {
+                    Color c = bm.GetPixel(x, y);
+                    if (c.A == 255 && c.R == color.R && c.G == color.G && c.B == color.B)
+                        return true;
+                }
+            return false;
+        }
+
+        private static List<Note> PendingNotes(StaffScreen staff)
+        {
+            return (List<Note>)typeof(StaffScreen).GetField("notes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(staff);
+        }
+
+        [Fact]
+        public void RememberModeDrawsABuiltNote()
+        {
+            StaffScreen staff = NewStaff(Modes.rememberMode);
+            Assert.False(Has(Notes(staff), Color.Black));
+            Assert.True(staff.BuildTestNote(StaffPitch.c1, Accidental.Null));
+            Assert.True(Has(Notes(staff), Color.Black));
+        }
+
+        [Fact]
+        public void PracticeRightTurnsGreen_WrongTurnsOrangeThenRed()
+        {
+            StaffScreen staff = NewStaff(Modes.knowPracticeMode);
+            staff.MistakeTimes = 2;
+            staff.BuildTestNote(StaffPitch.e1, Accidental.Null);
+            Assert.True(staff.TestNote(StaffPitch.e1, Accidental.Null));
+            Assert.True(Has(Notes(staff), Color.Green));
+            Assert.Empty(PendingNotes(staff));
+
+            staff.BuildTestNote(StaffPitch.g1, Accidental.Null);
+            Assert.False(staff.TestNote(StaffPitch.a1, Accidental.Null));
+            Assert.True(Has(Notes(staff), Color.Orange));
+            Assert.Single(PendingNotes(staff));
+            Assert.False(staff.TestNote(StaffPitch.a1, Accidental.Null));
+            Assert.True(Has(Notes(staff), Color.Red));
+            Assert.Empty(PendingNotes(staff));
+        }
+
+        [Fact]
+        public void KeySignatureWritesTheSharpAndTakesItAsTheAnswer()
+        {
+            StaffScreen staff = NewStaff(Modes.knowPracticeMode, Clef._F);
+            staff.BuildTestNote(StaffPitch.f1, Accidental.Sharp);
+            Assert.Equal(Accidental.Null, PendingNotes(staff)[0].Accidental);
+            Assert.True(staff.TestNote(StaffPitch.f1, Accidental.Sharp));
+        }
+
+        [Fact]
+        public void ClefClassGivesEachKeyItsPitches()
+        {
+            ClefClass.Clef = Clef._G;
+            Assert.Equal(16, ClefClass.staffPitchList.Count);
+            Assert.True(ClefClass.sorF);
+            ClefClass.Clef = Clef._Bb;
+            Assert.Equal(new[] { StaffPitch._B, StaffPitch.b, StaffPitch.b1, StaffPitch.b2, StaffPitch.b3 }, ClefClass.staffPitchList.ToArray());
+            Assert.False(ClefClass.sorF);
+            ClefClass.Clef = Clef.Null;
+        }
+
+        [Fact]
+        public void KeyBoardMakes61KeysAndReportsAPress()
+        {
+            KeyBoard keyBoard = new KeyBoard();
+            keyBoard.Size = new Size(806, 119);
+            List<Key> keys = keyBoard.Controls.OfType<Key>().ToList();
+            Assert.Equal(61, keys.Count);
+            Assert.Equal(25, keys.Count(k => k.IfBlack));
+            PianoKey pressed = PianoKey.Null;
+            keyBoard.EventKeyDown += k => pressed = k;
+            Key c1Sharp = keys.Single(k => k.PianoKey == PianoKey.c1Sharp);
+            typeof(Key).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c1Sharp, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+            Assert.Equal(PianoKey.c1Sharp, pressed);
+        }
+    }
+}

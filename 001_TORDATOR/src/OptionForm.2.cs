@@ -688,6 +688,88 @@ namespace TORDATOR
             panel2.Visible = checkBox1.Checked;
         }
 
+        private void checkBox4_CheckedChanged(object sender, EventArgs e)
+        {
+            panel4.Visible = checkBox4.Checked;
+        }
+
+        //把控件上的设置读回OP, 与SetCtrl相反.
+        private void readSetting()
+        {
+            OP.ifSlideMode = checkBox1.Checked;
+            OP.speed = numericUpDown1.Value;
+            OP.pixelSize = (byte)numericUpDown2.Value;
+            OP.ifHint = checkBox2.Checked;
+            OP.ifMidi = midout.Checked;
+            OP.speedPK = numericUpDown4.Value;
+            OP.pixelSizePK = (byte)numericUpDown3.Value;
+            OP.ifSlideModePK = checkBox4.Checked;
+            OP.ifHintPK = checkBox3.Checked;
+            OP.mistakeTimes = (byte)numericUpDown5.Value;
+            OP.beatPerMinute = (int)numericUpDown6.Value;
+            OP.flatAble = checkBox6.Checked;
+            OP.sharpAble = checkBox5.Checked;
+
+            //灰色的音符就是练习音域, 音符的Name是StaffPitch的名字.
+            OP.knowScope = new List<StaffPitch>();
+            foreach (ListViewItem item in listView1.Items)
+            {
+                if (item.BackColor == Color.Gray)
+                {
+                    OP.knowScope.Add((StaffPitch)Enum.Parse(typeof(StaffPitch), item.Name));
+                }
+            }
+        }
+
+        private void chalevel0_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton rb = (RadioButton)sender;
+            //只处理被选中的那一个, 它的序号在名字"chalevelN"里.
+            if (rb.Checked)
+            {
+                current_level = MainForm.challenge_Level[int.Parse(rb.Name.Substring("chalevel".Length))];
+                chalevelhint.Text = (string)(rb.Tag);
+            }
+        }
+
+        //点击遮罩, 其他控件失去焦点.
+        private void panel_MouseClick(object sender, MouseEventArgs e)
+        {
+            ((Control)sender).Focus();
+        }
+
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBox1.SelectedIndex != -1)
+            {
+                OP.clef = (Clef)Enum.Parse(typeof(Clef), comboBox1.SelectedItem.ToString());
+            }
+        }
+
+        private void button12_Click(object sender, EventArgs e)
+        {
+            KeyViewMode = !KeyViewMode;
+        }
+
+        //点击音符, 在练习音域里加入或去掉它.
+        private void listView1_MouseClick(object sender, MouseEventArgs e)
+        {
+            ListViewItem item = listView1.GetItemAt(e.X, e.Y);
+            if (item != null)
+            {
+                if (item.BackColor == Color.Gray)
+                {
+                    item.BackColor = listView1.BackColor;
+                }
+                else
+                {
+                    item.BackColor = Color.Gray;
+                }
+                // The selection highlight would hide the item's colour, so the item is deselected.
+                item.Selected = false;
+            }
+        }
+
         private void button4_Click(object sender, EventArgs e)
         {
             changedSetting = true;

@@ -851,7 +851,7 @@ namespace TORDATOR
 
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1 && dataGridView1.Rows.Count != 0)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0 && dataGridView1.Rows.Count != 0)
             {
                 object o = dataGridView1[0, e.RowIndex].Value;
                 dataGridView1.Rows.RemoveAt(e.RowIndex);

@@ -147,9 +147,7 @@ namespace TORDATOR.WinUI
             if (!dragging)
                 return;
             Point p = Control.MousePosition;
-            if (resize_begin)
-                this.Size = new Size(sizeStart.Width + p.X - dragStart.X, sizeStart.Height + p.Y - dragStart.Y);
-            else
+            if (!resize_begin)
                 this.Location = new Point(locationStart.X + p.X - dragStart.X, locationStart.Y + p.Y - dragStart.Y);
         }
 
@@ -165,6 +163,13 @@ namespace TORDATOR.WinUI
                 return;
             dragging = false;
             OnResizeEnd(EventArgs.Empty);
+            // The new size is applied once the drag ends, when what ResizeBegin hid is shown
+            // again and lays itself out for it.
+            if (resize_begin)
+            {
+                Point p = Control.MousePosition;
+                this.Size = new Size(sizeStart.Width + p.X - dragStart.X, sizeStart.Height + p.Y - dragStart.Y);
+            }
             resize_begin = false;
         }
 

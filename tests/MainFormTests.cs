@@ -155,7 +155,7 @@ namespace Tests
             {
                 Tick();
                 if (i == 10)
-                    ClickKey(Answer() + 1);
+                    ClickKey(Answer() == PianoKey.c4 ? PianoKey.b3 : Answer() + 1);
                 ClickKey(Answer());
             }
             // The grade: 50 notes × 60, less 50 for the wrong answer and 10 a second.

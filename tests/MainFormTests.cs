@@ -10,30 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class MainFormTests : IDisposable
+    public class MainFormTests : MainWindowTest
     {
-        private readonly string home = Environment.CurrentDirectory;
-        private readonly MainForm form;
-        private readonly StringWriter midi = new StringWriter();
-        private readonly TextWriter stdout = Console.Out;
-
-        public MainFormTests()
-        {
-            Ui.NewWorkingDirectory();
-            Console.SetOut(midi);
-            form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            if (!form.IsDisposed)
-                form.Close();
-            Console.SetOut(stdout);
-            Environment.CurrentDirectory = home;
-        }
-
         private StaffScreen Staff { get { return Ui.Get<StaffScreen>(form, "staffScreen1"); } }
         private KeyBoard Keyboard { get { return Ui.Get<KeyBoard>(form, "keyBoard1"); } }
         private PictureBox NotePicture { get { return Ui.Get<PictureBox>(Staff, "notePictureBox"); } }

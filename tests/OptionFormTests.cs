@@ -9,37 +9,15 @@ using Xunit;
 
 namespace Tests
 {
-    public class OptionFormTests : IDisposable
+    public class OptionFormTests : MainWindowTest
     {
-        private readonly string home = Environment.CurrentDirectory;
-        private readonly MainForm mf;
-        private readonly StringWriter midi = new StringWriter();
-        private readonly TextWriter stdout = Console.Out;
-
-        public OptionFormTests()
-        {
-            Ui.NewWorkingDirectory();
-            Console.SetOut(midi);
-            mf = new MainForm();
-            mf.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            if (!mf.IsDisposed)
-                mf.Close();
-            Console.SetOut(stdout);
-            Environment.CurrentDirectory = home;
-        }
-
         /// <summary>
         /// Opens the options with the main window's 选项 button and, once the dialog has faded in
         /// and its controls are enabled, runs act on it inside its modal loop.
         /// </summary>
         private void Options(Action<OptionForm> act)
         {
-            Dialogs.Use(() => Ui.Click(Ui.Get<CysaRia.Button>(mf, "button4")), d => act((OptionForm)d),
+            Dialogs.Use(() => Ui.Click(Ui.Get<CysaRia.Button>(form, "button4")), d => act((OptionForm)d),
                 d => d is OptionForm && Ui.Get<Panel>(d, "ctrlPanel").Enabled);
         }
 
@@ -53,8 +31,8 @@ namespace Tests
             Ui.Click(F<Control>(d, "button4"));
         }
 
-        private Timer MainTimer { get { return F<Timer>(mf, "timer1"); } }
-        private StaffScreen Staff { get { return F<StaffScreen>(mf, "staffScreen1"); } }
+        private Timer MainTimer { get { return F<Timer>(form, "timer1"); } }
+        private StaffScreen Staff { get { return F<StaffScreen>(form, "staffScreen1"); } }
 
         private string[] NoteOns()
         {
@@ -86,14 +64,14 @@ namespace Tests
                 Ok(d);
             });
             Assert.True(File.Exists("setting"));
-            Assert.Equal(Modes.knowPracticeMode, mf.Mode);
-            Assert.Equal(120, mf.options.beatPerMinute);
+            Assert.Equal(Modes.knowPracticeMode, form.Mode);
+            Assert.Equal(120, form.options.beatPerMinute);
             Assert.Equal(60000 / 120, MainTimer.Interval);
-            Assert.DoesNotContain(StaffPitch.c1, mf.options.knowScope);
-            Assert.Contains(StaffPitch.d1, mf.options.knowScope);
-            Assert.False(mf.options.ifHint);
-            Ui.Click(F<CysaRia.Button>(mf, "button1"));
-            Assert.False(mf.IfHintKS);
+            Assert.DoesNotContain(StaffPitch.c1, form.options.knowScope);
+            Assert.Contains(StaffPitch.d1, form.options.knowScope);
+            Assert.False(form.options.ifHint);
+            Ui.Click(F<CysaRia.Button>(form, "button1"));
+            Assert.False(form.IfHintKS);
             Assert.Equal(150, Staff.Speed);
         }
 
@@ -108,10 +86,10 @@ namespace Tests
                 F<RadioButton>(d, "midout").Checked = true;
                 Ok(d);
             });
-            Assert.Equal(Clef._G, mf.options.clef);
-            Assert.True(mf.options.ifMidi);
+            Assert.Equal(Clef._G, form.options.clef);
+            Assert.True(form.options.ifMidi);
             Assert.Equal(Clef._G, Staff.Clef);
-            Ui.Press(mf, Keys.A);
+            Ui.Press(form, Keys.A);
             Assert.Equal(new[] { "144 0 60 110" }, NoteOns());
         }
 
@@ -159,15 +137,15 @@ namespace Tests
                 Ok(d);
             });
             // Z sounds e2 alone, and A still only c1.
-            Ui.Press(mf, Keys.Z);
-            Ui.Press(mf, Keys.A);
+            Ui.Press(form, Keys.Z);
+            Ui.Press(form, Keys.A);
             Assert.Equal(new[] { "144 0 76 110", "144 0 60 110" }, NoteOns());
         }
 
         [Fact]
         public void ChallengeLevelsUnlockByPassesAndOkStartsTheChosenLevel()
         {
-            mf.emhdata.Totalpasstimes = 3;
+            form.emhdata.Totalpasstimes = 3;
             Options(d =>
             {
                 RadioButton[] levels = Enumerable.Range(0, 6).Select(i => F<RadioButton>(d, "chalevel" + i)).ToArray();
@@ -185,16 +163,16 @@ namespace Tests
                 Ui.Click(F<Control>(d, "chaButton"));
                 Ok(d);
             });
-            Assert.Equal(Modes.challengeMode, mf.Mode);
-            Assert.Equal("业余二级", mf.current_level.name);
-            Assert.Equal("优效识谱(挑战) 业余二级", mf.FormTitle);
+            Assert.Equal(Modes.challengeMode, form.Mode);
+            Assert.Equal("业余二级", form.current_level.name);
+            Assert.Equal("优效识谱(挑战) 业余二级", form.FormTitle);
             Assert.Equal(60000 / 50, MainTimer.Interval);
         }
 
         [Fact]
         public void CloseWithoutOkKeepsTheSettingsAndResumesPractice()
         {
-            Ui.Click(F<CysaRia.Button>(mf, "button2"));
+            Ui.Click(F<CysaRia.Button>(form, "button2"));
             Options(d =>
             {
                 Assert.False(MainTimer.Enabled);
@@ -203,8 +181,8 @@ namespace Tests
                 Ui.Click(F<Control>(d, "closeButton"));
             });
             Assert.False(File.Exists("setting"));
-            Assert.Equal(60, mf.options.beatPerMinute);
-            Assert.Equal(Modes.knowPracticeMode, mf.Mode);
+            Assert.Equal(60, form.options.beatPerMinute);
+            Assert.Equal(Modes.knowPracticeMode, form.Mode);
             Assert.True(MainTimer.Enabled);
             Assert.Equal(1000, MainTimer.Interval);
         }

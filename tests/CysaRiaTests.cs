@@ -78,6 +78,14 @@ namespace Tests
             staff.BuildTestNote(StaffPitch.f1, Accidental.Sharp);
             Assert.Equal(Accidental.Null, PendingNotes(staff)[0].Accidental);
             Assert.True(staff.TestNote(StaffPitch.f1, Accidental.Sharp));
+
+            staff = NewStaff(Modes.knowPracticeMode, Clef._Bb);
+            staff.BuildTestNote(StaffPitch.a1, Accidental.Sharp);
+            int[] hights = (int[])typeof(StaffScreen).GetField("Hights", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(staff);
+            Assert.Equal(hights[(int)StaffPitch.b1], PendingNotes(staff)[0].MidLocation.Y);
+            Assert.Equal(Accidental.Null, PendingNotes(staff)[0].Accidental);
+            Assert.True(staff.TestNote(StaffPitch.a1, Accidental.Sharp));
+            ClefClass.Clef = Clef.Null;
         }
 
         [Fact]

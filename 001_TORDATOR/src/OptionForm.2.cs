@@ -849,6 +849,15 @@ namespace TORDATOR
             }
         }
 
+        private void button3_Click_1(object sender, EventArgs e)
+        {
+            if (colorDialog1.ShowDialog() == DialogResult.OK)
+            {
+                OP.color4 = colorDialog1.Color;
+                changeButtonBackColor(button3, OP.color4);
+            }
+        }
+
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == 1 && e.RowIndex >= 0 && dataGridView1.Rows.Count != 0)

@@ -734,6 +734,7 @@ namespace TORDATOR
             this.button3.NormalImage = global::TORDATOR.Properties.Resources.ButtonNormal;
             this.button3.Size = new System.Drawing.Size(75, 24);
             this.button3.TabIndex = 3;
+            this.button3.Click += new System.EventHandler(this.button3_Click_1);
             // 
             // button12
             // 

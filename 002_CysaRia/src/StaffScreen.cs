@@ -302,11 +302,6 @@ namespace CysaRia
         #region Functons
         public bool BuildTestNote(StaffPitch staffPitch, Accidental accidental)
         {
-            // The Y position is taken from the pitch as passed in, before the key-signature
-            // adjustment below may shift staffPitch, so the note is drawn on the line asked for
-            // while its stored StaffPitch carries the adjusted step.
-            Point point = new Point(rightLine, Hights[(int)staffPitch]);
-
             if (ClefClass.Clef != Clef.Null)
             {
                 #region Add Accidental Automictic
@@ -383,6 +378,9 @@ namespace CysaRia
                 }
                 #endregion
             }
+            // The Y position is taken after the key-signature adjustment above, as in
+            // ShowHintNote, so the note is drawn on the line of the step it stores.
+            Point point = new Point(rightLine, Hights[(int)staffPitch]);
             Note note = new Note(accidental, point, buildNoteColor, hintNote.Size);
             note.StaffPitch = staffPitch;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -50,6 +51,38 @@ namespace Tests
             Assert.False(Has(Notes(staff), Color.Black));
             Assert.True(staff.BuildTestNote(StaffPitch.c1, Accidental.Null));
             Assert.True(Has(Notes(staff), Color.Black));
+
+            // With the hint turned off, a click on the step last hovered still places a note.
+            PictureBox box = staff.Controls.OfType<PictureBox>().First(p => p.Dock == DockStyle.Fill);
+            int y = (int)(Ui.Get<short>(staff, "bottomLine") - 19.25 * Ui.Get<double>(staff, "interval"));
+            StaffPitch hovered = StaffPitch.Null, built = StaffPitch.Null;
+            staff.EventShowHintNote += (p, a) => hovered = p;
+            staff.EventBuildTestNote += (p, a) => built = p;
+            Ui.Call(box, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 300, y, 0));
+            staff.IfHint = false;
+            Ui.Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 300, y, 0));
+            Assert.Equal(StaffPitch.a1, hovered);
+            Assert.Equal(StaffPitch.a1, built);
+        }
+
+        [Fact]
+        public void ChallengeScrollCarriesItsNotesAndReleasesEachFrame()
+        {
+            StaffScreen staff = NewStaff(Modes.challengeMode);
+            staff.SlideMode = true;
+            staff.PixelSize = 10;
+            staff.BuildTestNote(StaffPitch.e1, Accidental.Null);
+            Timer scroll = Ui.Get<Timer>(staff, "timer2");
+            Bitmap first = Notes(staff);
+            Ui.Call(staff, "timer2_Tick", scroll, EventArgs.Empty);
+            Assert.Throws<ArgumentException>(() => first.Width);
+
+            // The scroll pauses with the note at the left edge, and the answer recolours it there.
+            while (scroll.Enabled)
+                Ui.Call(staff, "timer2_Tick", scroll, EventArgs.Empty);
+            Assert.True(staff.TestNote(StaffPitch.e1, Accidental.Null));
+            Bitmap shown = Notes(staff);
+            Assert.True(Has(shown.Clone(new Rectangle(0, 0, 60, shown.Height), shown.PixelFormat), Color.Green));
         }
 
         [Fact]

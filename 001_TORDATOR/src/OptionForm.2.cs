@@ -329,8 +329,11 @@ namespace TORDATOR
             const int FrameWidth = 18;
             const int FrameHeight = 33;
 
-            Bitmap img1 = new Bitmap(Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("TORDATOR.ResourceFolder.OFormImg1.png")));
-            Bitmap img2 = new Bitmap(Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("TORDATOR.ResourceFolder.OFormImg2.png")));
+            Bitmap img1, img2;
+            using (Image source = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("TORDATOR.ResourceFolder.OFormImg1.png")))
+                img1 = new Bitmap(source);
+            using (Image source = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("TORDATOR.ResourceFolder.OFormImg2.png")))
+                img2 = new Bitmap(source);
             Graphics g = Graphics.FromImage(bitImg);
             SolidBrush brush = new SolidBrush(color);
             // The centre is filled inside an 18 px border. The corner image is then rotated 90°
@@ -349,14 +352,17 @@ namespace TORDATOR
             brush2.TranslateTransform(bitImg.Width - FrameHeight, FrameHeight);
             g.FillRectangle(brush2, bitImg.Width - FrameHeight, FrameHeight, FrameHeight, bitImg.Height - 2 * FrameHeight);
             img2.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            brush2.Dispose();
             brush2 = new TextureBrush(img2);
             brush2.TranslateTransform(FrameHeight, bitImg.Height - FrameHeight);
             g.FillRectangle(brush2, FrameHeight, bitImg.Height - FrameHeight, bitImg.Width - 2 * FrameHeight, FrameHeight);
             img2.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            brush2.Dispose();
             brush2 = new TextureBrush(img2);
             brush2.TranslateTransform(0, FrameHeight);
             g.FillRectangle(brush2, 0, FrameHeight, FrameHeight, bitImg.Height - 2 * FrameHeight);
             img2.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            brush2.Dispose();
             brush2 = new TextureBrush(img2);
             brush2.TranslateTransform(FrameHeight, 0);
             g.FillRectangle(brush2, FrameHeight, 0, bitImg.Width - 2 * FrameHeight, FrameHeight);
@@ -364,6 +370,7 @@ namespace TORDATOR
             img1.Dispose();
             g.Dispose();
             brush2.Dispose();
+            brush.Dispose();
         }
         private void changeButtonBackColor(CysaRia.Button button, Color color)
         {
@@ -386,6 +393,7 @@ namespace TORDATOR
                 gp.Dispose();
                 bitChoose.Dispose();
                 bitColor.Dispose();
+                a.Dispose();
                 return;
             }
             // White pixels of the template are redrawn in the chosen colour, and each button state
@@ -409,6 +417,10 @@ namespace TORDATOR
             Graphics gp3 = Graphics.FromImage(button.DownImage);
             gp3.DrawImage(bitChoose, 0, 0);
             gp3.DrawImage(TORDATOR.Properties.Resources.ButtonDown, 0, 0, w, h);
+            gp1.Dispose();
+            gp2.Dispose();
+            gp3.Dispose();
+            a.Dispose();
             gp.Dispose();
             bitChoose.Dispose();
             bitColor.Dispose();
@@ -489,12 +501,13 @@ namespace TORDATOR
                         return;
                     }
                 }
-                // A label shows at most six key characters. A new character drops the sixth one,
-                // and a repeated character is removed first so it moves to the end.
+                // A label shows at most six key characters. A new character drops the sixth one
+                // with its mapping, and a repeated character is removed first so it moves to the end.
                 if (s.IndexOf(k) == -1)
                 {
                     if (s.Length == 6)
                     {
+                        OP.listList[OP.charList.IndexOf(s[5])].Remove(((pianoKeyLabel)(sender)).PianoKey);
                         s = s.Remove(5);
                     }
                 }

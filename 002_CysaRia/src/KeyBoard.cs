@@ -336,11 +336,15 @@ namespace CysaRia
             g.DrawImage(lBlImg, 0, 0, lBlImg.Width, yWidth);//贴图
             // The middle strip is scaled to the full height first, so the brush tiles only
             // horizontally.
-            TextureBrush tbWhite = new TextureBrush(new Bitmap(mBlImg, mBlImg.Width, yWidth));//纹理笔刷
+            Bitmap mBlScaled = new Bitmap(mBlImg, mBlImg.Width, yWidth);
+            TextureBrush tbWhite = new TextureBrush(mBlScaled);//纹理笔刷
             g.FillRectangle(tbWhite, lBlImg.Width, 0, xWidth, yWidth);//贴框架
             // Drawn last so the right cap covers the end of the tiled fill. It uses the left cap's
             // width.
             g.DrawImage(rBlImg, xWidth - lBlImg.Width, 0, lBlImg.Width, yWidth);//贴图
+            tbWhite.Dispose();
+            mBlScaled.Dispose();
+            g.Dispose();
             base.OnLoad(e);
         }
         #endregion

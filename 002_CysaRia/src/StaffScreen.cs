@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CysaRia.Properties;
 using System.Reflection;
 using System.Drawing.Imaging;
+using System.IO;
 
 namespace CysaRia
 {
@@ -188,6 +189,8 @@ namespace CysaRia
                     {
                         HindHintNote();
                         notePictureBox.MouseMove -= new MouseEventHandler(notePictureBox_MouseMove);
+                        // The hovered step is forgotten, so it does not block a click on that step.
+                        lastPitch = StaffPitch.Null;
                     }
                     ifHint = value;
                 }
@@ -403,7 +406,10 @@ namespace CysaRia
                         Bitmap bm = new Bitmap(notePictureBox.Width, notePictureBox.Height);
                         Graphics g = Graphics.FromImage(bm);
                         g.DrawImage(notePictureBox.Image, new Point(-hintNote.Size.Width * 2, 0));
+                        g.Dispose();
+                        Image old = notePictureBox.Image;
                         notePictureBox.Image = bm;
+                        old.Dispose();
                     }
                     break;
                 case Modes.knowPracticeMode:
@@ -431,7 +437,10 @@ namespace CysaRia
                         Bitmap bm = new Bitmap(notePictureBox.Width, notePictureBox.Height);
                         Graphics g = Graphics.FromImage(bm);
                         g.DrawImage(notePictureBox.Image, new Point(-hintNote.Size.Width * 2, 0));
+                        g.Dispose();
+                        Image old = notePictureBox.Image;
                         notePictureBox.Image = bm;
+                        old.Dispose();
                         // Note positions shift by the same amount as the pixels, so TestNote
                         // repaints the right rectangle.
                         foreach (Note n in notes)
@@ -461,7 +470,10 @@ namespace CysaRia
                         Bitmap bm = new Bitmap(notePictureBox.Width, notePictureBox.Height);
                         Graphics g = Graphics.FromImage(bm);
                         g.DrawImage(notePictureBox.Image, new Point(-hintNote.Size.Width * 2, 0));
+                        g.Dispose();
+                        Image old = notePictureBox.Image;
                         notePictureBox.Image = bm;
+                        old.Dispose();
                         foreach (Note n in notes)
                             n.MidLocation = new Point(n.MidLocation.X - hintNote.Size.Width * 2, n.MidLocation.Y);
                     }
@@ -807,7 +819,10 @@ namespace CysaRia
             // is 9.
             Size size = new Size(clefAreaWidth / 7, (int)(interval * 5));
             graphicsOnNotepicbox.DrawImage(backImage3, new Point(0, 0));
-            Bitmap imgAccidental = new Bitmap(System.Drawing.Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.Accidental.png")));
+            Bitmap imgAccidental;
+            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.Accidental.png"))
+            using (Image source = System.Drawing.Image.FromStream(stream))
+                imgAccidental = new Bitmap(source);
             // The accidental sheet holds the sharp in columns 0–21 and the flat in 22–41, both 67
             // pixels high.
             Bitmap fullSharp = imgAccidental.Clone(new Rectangle(0, 0, 22, 67), PixelFormat.Format64bppPArgb);
@@ -896,6 +911,9 @@ namespace CysaRia
                     }
                 }
             }
+            imgAccidental.Dispose();
+            fullSharp.Dispose();
+            fullFlat.Dispose();
 
             notePictureBox.Refresh();
         }
@@ -915,13 +933,17 @@ namespace CysaRia
             Bitmap bm = new Bitmap(notePictureBox.Width, notePictureBox.Height);
             Graphics g = Graphics.FromImage(bm);
             g.DrawImage(notePictureBox.Image, new Point(-pixelSize, 0));
+            g.Dispose();
+            Image old = notePictureBox.Image;
             notePictureBox.Image = bm;
+            old.Dispose();
             lastNoteX -= pixelSize;
             if (lastNoteX < -hintNote.Size.Width)
                 timer2.Enabled = false;
-            // In KnowPracticeMode the note list moves with the pixels. Scrolling pauses when any
-            // note reaches half a hint width from the left edge, until TestNote answers it.
-            if (this.SFMode == Modes.knowPracticeMode)
+            // In KnowPracticeMode and ChallengeMode the note list moves with the pixels. Scrolling
+            // pauses when any note reaches half a hint width from the left edge, until TestNote
+            // answers it.
+            if (this.SFMode == Modes.knowPracticeMode || this.SFMode == Modes.challengeMode)
                 foreach (Note n in notes)
                 {
                     n.MidLocation = new Point(n.MidLocation.X - this.PixelSize, n.MidLocation.Y);
@@ -1040,6 +1062,13 @@ namespace CysaRia
         private void paintBackImage()
         {
             int w = notePictureBox.Width; int h = notePictureBox.Height;
+            // What the last call made is released before it is replaced.
+            if (graphicsOnNotepicbox != null)
+            {
+                graphicsOnNotepicbox.Dispose();
+                backImage.Dispose(); backImage2.Dispose(); backImage3.Dispose();
+                notePictureBox.Image.Dispose(); SSRightPic.Image.Dispose(); SSLeftPic.Image.Dispose();
+            }
             backImage = new Bitmap(w, h);
             notePictureBox.Image = new Bitmap(w, h);
             notePictureBox.BackgroundImage = backImage;
@@ -1048,19 +1077,25 @@ namespace CysaRia
             // Heights up to 250 use the second set of staff and side pictures.
             if (h <= 250)
             {
-                born = new Bitmap(Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.SSMidPic2.png")));
+                using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.SSMidPic2.png"))
+                using (Image source = Image.FromStream(stream))
+                    born = new Bitmap(source);
                 SSRightPic.Image = Properties.Resources.SSRightPic2;
                 SSLeftPic.Image = Properties.Resources.SSLeftPic2;
             }
             else
             {
-                born = new Bitmap(Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.SSMidPic.png")));
+                using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.SSMidPic.png"))
+                using (Image source = Image.FromStream(stream))
+                    born = new Bitmap(source);
                 SSRightPic.Image = Properties.Resources.SSRightPic;
                 SSLeftPic.Image = Properties.Resources.SSLeftPic;
             }
             // The staff picture is scaled to h/15 by h and tiled across the width.
-            TextureBrush brush = new TextureBrush(new Bitmap(born, h / 15, h));
+            Bitmap scaled = new Bitmap(born, h / 15, h);
+            TextureBrush brush = new TextureBrush(scaled);
             graphicsOnNotepicbox.FillRectangle(brush, 0, 0, w, h);
+            brush.Dispose(); scaled.Dispose(); born.Dispose();
             backImage2 = backImage.Clone(new Rectangle(rightLine, 0, notePictureBox.Width - rightLine, notePictureBox.Height), PixelFormat.Format64bppPArgb);
             backImage3 = backImage.Clone(new Rectangle(0, 0, clefAreaWidth, notePictureBox.Height), PixelFormat.Format64bppPArgb);
 

@@ -53,7 +53,7 @@ namespace Tests
             Assert.True(Has(Notes(staff), Color.Black));
 
             // With the hint turned off, a click on the step last hovered still places a note.
-            PictureBox box = staff.Controls.OfType<PictureBox>().First(p => p.Dock == DockStyle.Fill);
+            PictureBox box = Ui.Get<PictureBox>(staff, "notePictureBox");
             int y = (int)(Ui.Get<short>(staff, "bottomLine") - 19.25 * Ui.Get<double>(staff, "interval"));
             StaffPitch hovered = StaffPitch.Null, built = StaffPitch.Null;
             staff.EventShowHintNote += (p, a) => hovered = p;

@@ -547,7 +547,7 @@ namespace TORDATOR
             // 
             this.staffScreen1.BuildNoteColor = System.Drawing.Color.Black;
             this.staffScreen1.Clef = CysaRia.Clef.Null;
-            this.staffScreen1.HindNoteColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))));
+            this.staffScreen1.HintNoteColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))));
             this.staffScreen1.IfHint = true;
             this.staffScreen1.Location = new System.Drawing.Point(21, 35);
             this.staffScreen1.MistakeTimes = ((byte)(2));
@@ -708,7 +708,7 @@ namespace TORDATOR
             {
                 if (pianoKey == PianoKey.Null)
                 {
-                    staffScreen1.HindHintNote();
+                    staffScreen1.HideHintNote();
                 }
                 else
                 {
@@ -1319,7 +1319,7 @@ namespace TORDATOR
         {
             if (ifHintKS)
             {
-                staffScreen1.HindHintNote();
+                staffScreen1.HideHintNote();
             }
         }
 

@@ -141,10 +141,10 @@ namespace CysaRia
     public class KeyBoard:UserControl
     {
         public static int keyCount = 61;
-        private const double BlackKeyScale1 = .666666666;
-        private const double BlackKeyScale2 = .5555;
-        private const double Scale1 = .009888752;
-        private const double Scale2 = .08125;
+        private const double BlackKeyWidthScale = .666666666;
+        private const double BlackKeyHeightScale = .5555;
+        private const double BorderScale = .009888752;
+        private const double TopScale = .08125;
         /// <summary>
         /// 36 white keys, leaving 25 of the 61 as black keys; layout divides the inner width by
         /// this count.
@@ -325,23 +325,23 @@ namespace CysaRia
         {
             // The art is drawn at 806x160 and stretched to the control size by
             // ImageLayout.Stretch.
-            int xWidth = 806;
-            int yWidth = 160;
-            this.BackgroundImage = new Bitmap(xWidth, yWidth);//建立新图
+            int artWidth = 806;
+            int artHeight = 160;
+            this.BackgroundImage = new Bitmap(artWidth, artHeight);//建立新图
 
             Image lBlImg = Resources.kbbl;
             Image rBlImg = Resources.kbbr;
             Image mBlImg = Resources.kbbm;
             Graphics g = Graphics.FromImage(this.BackgroundImage);//建立画图
-            g.DrawImage(lBlImg, 0, 0, lBlImg.Width, yWidth);//贴图
+            g.DrawImage(lBlImg, 0, 0, lBlImg.Width, artHeight);//贴图
             // The middle strip is scaled to the full height first, so the brush tiles only
             // horizontally.
-            Bitmap mBlScaled = new Bitmap(mBlImg, mBlImg.Width, yWidth);
+            Bitmap mBlScaled = new Bitmap(mBlImg, mBlImg.Width, artHeight);
             TextureBrush tbWhite = new TextureBrush(mBlScaled);//纹理笔刷
-            g.FillRectangle(tbWhite, lBlImg.Width, 0, xWidth, yWidth);//贴框架
+            g.FillRectangle(tbWhite, lBlImg.Width, 0, artWidth, artHeight);//贴框架
             // Drawn last so the right cap covers the end of the tiled fill. It uses the left cap's
             // width.
-            g.DrawImage(rBlImg, xWidth - lBlImg.Width, 0, lBlImg.Width, yWidth);//贴图
+            g.DrawImage(rBlImg, artWidth - lBlImg.Width, 0, lBlImg.Width, artHeight);//贴图
             tbWhite.Dispose();
             mBlScaled.Dispose();
             g.Dispose();
@@ -360,16 +360,16 @@ namespace CysaRia
             Visible = false;
             // For 806x160: border 7, top 13, white key 22x147, black key 14x88, first black key x
             // at 22.
-            int xWidth1 = (int)(this.Width * Scale1);
-            int yWidth1 = (int)(this.Height * Scale2);
-            int whiteKeyWidth = (this.Width - 2 * xWidth1) / (whiteKeyCount);
-            int whiteKeyHeight = this.Height - yWidth1;
-            int blackKeyWidth = (int)(whiteKeyWidth * BlackKeyScale1);
-            int blackKeyHeight = (int)(this.Height * BlackKeyScale2);
+            int borderWidth = (int)(this.Width * BorderScale);
+            int topHeight = (int)(this.Height * TopScale);
+            int whiteKeyWidth = (this.Width - 2 * borderWidth) / (whiteKeyCount);
+            int whiteKeyHeight = this.Height - topHeight;
+            int blackKeyWidth = (int)(whiteKeyWidth * BlackKeyWidthScale);
+            int blackKeyHeight = (int)(this.Height * BlackKeyHeightScale);
             int x = whiteKeyWidth - blackKeyWidth / 2;
-            int x1 = xWidth1;                        //白键初始位置
+            int x1 = borderWidth;                        //白键初始位置
             // The first black key is centred on the line between the first two white keys.
-            int x2 = xWidth1 + whiteKeyWidth - blackKeyWidth / 2 ;      //黑键初始位置
+            int x2 = borderWidth + whiteKeyWidth - blackKeyWidth / 2 ;      //黑键初始位置
             string[] PianoKeyNames = Enum.GetNames(typeof(PianoKey));
             int WhiteKeyCounter = 1;
             int BlackKeyCounter = 1;
@@ -381,7 +381,7 @@ namespace CysaRia
                 // the white ones.
                 if (Block.IfBlack)
                 {
-                    Block.Location = new Point(x2, yWidth1);
+                    Block.Location = new Point(x2, topHeight);
                     Block.Width = blackKeyWidth;
                     Block.Height = blackKeyHeight;
                     Block.BringToFront();
@@ -407,7 +407,7 @@ namespace CysaRia
                 else
                 {
                     Block.SendToBack();
-                    Block.Location = new Point(x1, yWidth1);
+                    Block.Location = new Point(x1, topHeight);
                     Block.Width = whiteKeyWidth;
                     Block.Height = whiteKeyHeight;
                     x1 += whiteKeyWidth;
@@ -417,7 +417,7 @@ namespace CysaRia
             this.Resize -= new EventHandler(KeyBoard_Resize);
             // Snaps the width to whole white keys plus both borders, e.g. 810 becomes 36*22+2*8 =
             // 808.
-            Width = whiteKeyCount * whiteKeyWidth + 2 * xWidth1;
+            Width = whiteKeyCount * whiteKeyWidth + 2 * borderWidth;
             this.Resize += new EventHandler(KeyBoard_Resize);
 
             Visible = true;

@@ -13,7 +13,7 @@ namespace CysaRia
 {
     public partial class StaffScreen : UserControl
     {
-        #region Fileds
+        #region Fields
         private const double topLineScale = 0.078, bottomLineScale = 0.893;
         private PictureBox notePictureBox;
         private short topLine, bottomLine, rightLine, noteSum;
@@ -28,7 +28,7 @@ namespace CysaRia
         private StaffPitch lastPitch;//Keep pitch when mouse runs over area right  
         private int lastNoteX;
         private Bitmap backImage, backImage2, backImage3;
-        private int hindNoteAreaWidth, clefAreaWidth;
+        private int hintNoteAreaWidth, clefAreaWidth;
         private Graphics graphicsOnNotepicbox;
         private bool worked;
         /// <summary>
@@ -46,16 +46,16 @@ namespace CysaRia
         private List<Note> notes;
         private bool slideMode;
         /// <summary>
-        /// Times counts wrong tries on the front note.
+        /// wrongTimes counts wrong tries on the front note.
         /// </summary>
-        private byte mistakeTimes, Times;
+        private byte mistakeTimes, wrongTimes;
         #endregion
 
         /// <summary>
         /// Ini must run before IfHint, which subscribes to notePictureBox, and timer2.Interval,
-        /// which needs the timer. notes and Hights must exist before IniFileds, which fills Hights
+        /// which needs the timer. notes and Hights must exist before IniFields, which fills Hights
         /// and clears notes through SFMode; Ini's layout can already resize the control (font
-        /// scaling) and so run IniFileds, so they come before Ini. ifHint starts false, so setting it true attaches MouseMove
+        /// scaling) and so run IniFields, so they come before Ini. ifHint starts false, so setting it true attaches MouseMove
         /// once.
         /// </summary>
         public StaffScreen()
@@ -73,7 +73,7 @@ namespace CysaRia
             timer2.Interval = speed;
             pixelSize = 1;
             mistakeTimes = 2;
-            Times = 0;
+            wrongTimes = 0;
 
             IfHint = true;
             sFMode = Modes.rememberMode;
@@ -84,7 +84,7 @@ namespace CysaRia
             buildNoteColor = Color.Black;
 
 
-            IniFileds();
+            IniFields();
             paintBackImage();
         }
 
@@ -187,7 +187,7 @@ namespace CysaRia
                         notePictureBox.MouseMove += new MouseEventHandler(notePictureBox_MouseMove);
                     else
                     {
-                        HindHintNote();
+                        HideHintNote();
                         notePictureBox.MouseMove -= new MouseEventHandler(notePictureBox_MouseMove);
                         // The hovered step is forgotten, so it does not block a click on that step.
                         lastPitch = StaffPitch.Null;
@@ -207,8 +207,8 @@ namespace CysaRia
             }
             set
             {
-                // Every mode except WritePracticeMode stops both timers. KnowPracticeMode and
-                // ChallengeMode also drop pending notes.
+                // Every mode except handPracticeMode stops both timers. knowPracticeMode and
+                // challengeMode also drop pending notes.
                 switch (value)
                 {
                     case Modes.rememberMode:
@@ -249,7 +249,7 @@ namespace CysaRia
         }
 
         [Browsable(true), Category("StaffScreenProperties")]
-        public Color HindNoteColor
+        public Color HintNoteColor
         {
             get
             {
@@ -258,7 +258,7 @@ namespace CysaRia
             set
             {
                 hintNoteColor = value;
-                // Also applied to the existing hint note; IniFileds rebuilds the hint note from
+                // Also applied to the existing hint note; IniFields rebuilds the hint note from
                 // hintNoteColor on every resize.
                 hintNote.Color = hintNoteColor;
             }
@@ -302,12 +302,12 @@ namespace CysaRia
         }
         #endregion
 
-        #region Functons
+        #region Functions
         public bool BuildTestNote(StaffPitch staffPitch, Accidental accidental)
         {
             if (ClefClass.Clef != Clef.Null)
             {
-                #region Add Accidental Automictic
+                #region Add Accidental Automatic
 
                 List<StaffPitch> ClefSLine = new List<StaffPitch> { StaffPitch._C, StaffPitch.c, StaffPitch.c1, StaffPitch.c2, StaffPitch.c3, StaffPitch.c4 };
                 List<StaffPitch> ClefFLine = new List<StaffPitch> { StaffPitch._F, StaffPitch.f, StaffPitch.f1, StaffPitch.f2, StaffPitch.f3 };
@@ -387,8 +387,8 @@ namespace CysaRia
             Note note = new Note(accidental, point, buildNoteColor, hintNote.Size);
             note.StaffPitch = staffPitch;
 
-            // RememberMode only draws and never records notes, so TestNote has nothing to check
-            // there. WritePracticeMode draws nothing yet still returns true.
+            // rememberMode only draws and never records notes, so TestNote has nothing to check
+            // there. handPracticeMode draws nothing yet still returns true.
             switch (SFMode)
             {
                 case Modes.rememberMode:
@@ -497,10 +497,10 @@ namespace CysaRia
             switch (accidental)
             {
                 case Accidental.Sharp:
-                    pianoKey = (PianoKey)pianoKey + 1;
+                    pianoKey = pianoKey + 1;
                     break;
                 case Accidental.Flat:
-                    pianoKey = (PianoKey)pianoKey - 1;
+                    pianoKey = pianoKey - 1;
                     break;
             }
             return pianoKey;
@@ -550,18 +550,18 @@ namespace CysaRia
                     notePictureBox.Invalidate(new Rectangle(notes[0].MidLocation.X, 0, notes[0].Size.Width, notePictureBox.Height));
 
                 notes.RemoveAt(0);
-                Times = 0;
+                wrongTimes = 0;
 
                 return true;
             }
             else
             {
-                // Times counts wrong tries on the front note and is reset whenever a note is
+                // wrongTimes counts wrong tries on the front note and is reset whenever a note is
                 // removed. With MistakeTimes 2, the first wrong try turns the note orange and the
                 // second turns it red and removes it. With MistakeTimes 1 the first wrong try is
                 // already red. With 0 the compare is against -1, which a byte never equals, so the
                 // note stays until played right.
-                if (Times == mistakeTimes - 1)
+                if (wrongTimes == mistakeTimes - 1)
                 {
                     notes[0].Color = Color.Red;
                     notes[0].Draw(notePictureBox.Image as Bitmap);
@@ -573,7 +573,7 @@ namespace CysaRia
                         notePictureBox.Invalidate(new Rectangle(notes[0].MidLocation.X, 0, notes[0].Size.Width, notePictureBox.Height));
 
                     notes.RemoveAt(0);
-                    Times = 0;
+                    wrongTimes = 0;
                 }
                 else
                 {
@@ -583,7 +583,7 @@ namespace CysaRia
                     notes[0].Draw(notePictureBox.Image as Bitmap);
                     if (!timer2.Enabled)
                         notePictureBox.Invalidate(new Rectangle(notes[0].MidLocation.X, 0, notes[0].Size.Width, notePictureBox.Height));
-                    Times++;
+                    wrongTimes++;
                 }
 
                 return false;
@@ -594,10 +594,10 @@ namespace CysaRia
         /// Copies the untouched strip in backImage2 over the hint area of the background, erasing
         /// the hint.
         /// </summary>
-        public void HindHintNote()
+        public void HideHintNote()
         {
             graphicsOnNotepicbox.DrawImage(backImage2, new Point(rightLine, 0));
-            notePictureBox.Invalidate(new Rectangle(rightLine, 0, hindNoteAreaWidth, notePictureBox.Height));
+            notePictureBox.Invalidate(new Rectangle(rightLine, 0, hintNoteAreaWidth, notePictureBox.Height));
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace CysaRia
         /// </summary>
         public void ShowHintNote(StaffPitch staffPitch, Accidental accidental)
         {
-            #region Ajust Accidental
+            #region Adjust Accidental
             if (ClefClass.Clef != Clef.Null)
             {
                 List<StaffPitch> ClefSLine = new List<StaffPitch> { StaffPitch._C, StaffPitch.c, StaffPitch.c1, StaffPitch.c2, StaffPitch.c3, StaffPitch.c4 };
@@ -784,7 +784,7 @@ namespace CysaRia
         /// hint area and hint width are 29, hint height 46, clefAreaWidth 69, so the control is
         /// widened to at least 98.
         /// </summary>
-        private void IniFileds()
+        private void IniFields()
         {
             SSLeftPic.Width = this.Height / 20;
             SSRightPic.Width = this.Height / 18;
@@ -796,14 +796,13 @@ namespace CysaRia
             for (int i = 1; i < Hights.Length; i++)
                 Hights[i] = bottomLine - (int)((i - 1) * interval);
 
-            hindNoteAreaWidth = (int)(interval * 5);
-            Size radio = new Size(hindNoteAreaWidth, (int)(interval * 8));
-            hintNote = new Note(accidental, new Point(0, 0), hintNoteColor, radio);
+            hintNoteAreaWidth = (int)(interval * 5);
+            hintNote = new Note(accidental, new Point(0, 0), hintNoteColor, new Size(hintNoteAreaWidth, (int)(interval * 8)));
             clefAreaWidth = (int)(interval * 12);
-            if (this.Width < clefAreaWidth + hindNoteAreaWidth)
-                this.Width = clefAreaWidth + hindNoteAreaWidth;
-            // Re-applies the current mode, so a resize stops both timers and, in KnowPracticeMode
-            // and ChallengeMode, drops notes placed at the old scale.
+            if (this.Width < clefAreaWidth + hintNoteAreaWidth)
+                this.Width = clefAreaWidth + hintNoteAreaWidth;
+            // Re-applies the current mode, so a resize stops both timers and, in knowPracticeMode
+            // and challengeMode, drops notes placed at the old scale.
             SFMode = sFMode;
         }
 
@@ -876,8 +875,8 @@ namespace CysaRia
                     {
                         // Flats are placed with their step 68% of the way down the sign rather
                         // than at its middle.
-                        graphicsOnNotepicbox.DrawImage(fullFlat, (float)(0), Hights[21] - (float)(size.Height * 0.68), size.Width, size.Height);
-                        graphicsOnNotepicbox.DrawImage(fullFlat, (float)(0), Hights[7] - (float)(size.Height * 0.68), size.Width, size.Height);
+                        graphicsOnNotepicbox.DrawImage(fullFlat, 0, Hights[21] - (float)(size.Height * 0.68), size.Width, size.Height);
+                        graphicsOnNotepicbox.DrawImage(fullFlat, 0, Hights[7] - (float)(size.Height * 0.68), size.Width, size.Height);
                     }
                     if ((int)ClefClass.Clef >= 9)
                     {
@@ -940,7 +939,7 @@ namespace CysaRia
             lastNoteX -= pixelSize;
             if (lastNoteX < -hintNote.Size.Width)
                 timer2.Enabled = false;
-            // In KnowPracticeMode and ChallengeMode the note list moves with the pixels. Scrolling
+            // In knowPracticeMode and challengeMode the note list moves with the pixels. Scrolling
             // pauses when any note reaches half a hint width from the left edge, until TestNote
             // answers it.
             if (this.SFMode == Modes.knowPracticeMode || this.SFMode == Modes.challengeMode)
@@ -963,7 +962,7 @@ namespace CysaRia
 
         private void notePictureBox_MouseClick(object sender, MouseEventArgs e)
         {
-            // Clicks place notes only in RememberMode; the other modes ignore them.
+            // Clicks place notes only in rememberMode; the other modes ignore them.
             if (this.SFMode != Modes.rememberMode)
                 return;
 
@@ -1006,7 +1005,7 @@ namespace CysaRia
                 // 1..noteSum are ignored.
                 double m = (double)(bottomLine - e.Y) / interval + 1;
                 byte pitch = (byte)m;
-                if ((byte)(int)lastPitch != pitch && pitch <= noteSum && 1 <= pitch)
+                if ((byte)lastPitch != pitch && pitch <= noteSum && 1 <= pitch)
                 {
                     Accidental a = changeNoteAccidentalForClef((StaffPitch)pitch);
                     this.BuildTestNote((StaffPitch)pitch, a);
@@ -1040,7 +1039,7 @@ namespace CysaRia
 
         /// <summary>
         /// The control is hidden while geometry, background and signature are rebuilt. The order
-        /// matters: IniFileds sets rightLine and clefAreaWidth for paintBackImage, which creates
+        /// matters: IniFields sets rightLine and clefAreaWidth for paintBackImage, which creates
         /// the graphics and backImage3 that drawClef uses. paintBackImage also replaces Image with
         /// a blank bitmap, so drawn notes are lost.
         /// </summary>
@@ -1048,7 +1047,7 @@ namespace CysaRia
         {
             this.Visible = false;
             base.OnResize(e);
-            this.IniFileds();
+            this.IniFields();
             this.paintBackImage();
             this.drawClef();
             this.Visible = true;
@@ -1073,13 +1072,13 @@ namespace CysaRia
             notePictureBox.Image = new Bitmap(w, h);
             notePictureBox.BackgroundImage = backImage;
             graphicsOnNotepicbox = Graphics.FromImage(backImage);
-            Bitmap born = null;
+            Bitmap staffPicture = null;
             // Heights up to 250 use the second set of staff and side pictures.
             if (h <= 250)
             {
                 using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.SSMidPic2.png"))
                 using (Image source = Image.FromStream(stream))
-                    born = new Bitmap(source);
+                    staffPicture = new Bitmap(source);
                 SSRightPic.Image = Properties.Resources.SSRightPic2;
                 SSLeftPic.Image = Properties.Resources.SSLeftPic2;
             }
@@ -1087,15 +1086,15 @@ namespace CysaRia
             {
                 using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CysaRia.Pics.SSMidPic.png"))
                 using (Image source = Image.FromStream(stream))
-                    born = new Bitmap(source);
+                    staffPicture = new Bitmap(source);
                 SSRightPic.Image = Properties.Resources.SSRightPic;
                 SSLeftPic.Image = Properties.Resources.SSLeftPic;
             }
             // The staff picture is scaled to h/15 by h and tiled across the width.
-            Bitmap scaled = new Bitmap(born, h / 15, h);
+            Bitmap scaled = new Bitmap(staffPicture, h / 15, h);
             TextureBrush brush = new TextureBrush(scaled);
             graphicsOnNotepicbox.FillRectangle(brush, 0, 0, w, h);
-            brush.Dispose(); scaled.Dispose(); born.Dispose();
+            brush.Dispose(); scaled.Dispose(); staffPicture.Dispose();
             backImage2 = backImage.Clone(new Rectangle(rightLine, 0, notePictureBox.Width - rightLine, notePictureBox.Height), PixelFormat.Format64bppPArgb);
             backImage3 = backImage.Clone(new Rectangle(0, 0, clefAreaWidth, notePictureBox.Height), PixelFormat.Format64bppPArgb);
 
@@ -1106,7 +1105,7 @@ namespace CysaRia
         {
             if (ifHint)
             {
-                HindHintNote();
+                HideHintNote();
                 timer1.Enabled = false;
                 if (EventShowHintNote != null)
                     EventShowHintNote(StaffPitch.Null, Accidental.Null);

@@ -18,9 +18,6 @@ namespace CysaRia
         public int[] challenge_last_grades = new int[6];
         public int[] challenge_best_grades = new int[6];
 
-        /// <summary>
-        /// XmlSerializer needs this public parameterless constructor to rebuild saved records.
-        /// </summary>
         public TORDATORData() { }
     }
 

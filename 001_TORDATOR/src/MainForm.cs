@@ -193,8 +193,7 @@ namespace TORDATOR
             // Read after InitializeComponent, which creates keyBoard1.
             keyBoardOWidth = keyBoard1.Width;
             pianoSpeaker1 = new PianoSpeaker(10);
-            int device = 0;
-            midiDevice = new MidiDevice(device);
+            midiDevice = new MidiDevice(0);
             //---------------预加载挑战的音域
             List<StaffPitch> staffRangeHigh;
             List<StaffPitch> staffRangeLow;
@@ -735,21 +734,19 @@ namespace TORDATOR
         {
             if (options.ifMidi)    //midi音控制
             {
-                int p = (int)pianokey;
-
                 // 144 is the MIDI note-on status. The PianoKey value plus 35 is sent as the note,
                 // so PianoKey must stay in semitone order.
-                midiDevice.Send(144, 0, p + 35, 110);
+                midiDevice.Send(144, 0, (int)pianokey + 35, 110);
             }
 
             else
             {
-                string But_text = Enum.GetName(typeof(PianoKey), pianokey);
-                if (But_text != null)
+                string keyName = Enum.GetName(typeof(PianoKey), pianokey);
+                if (keyName != null)
                 {
                     try//容错
                     {
-                        pianoSpeaker1.MusicPlay(this, Application.StartupPath + @"\sound\" + But_text + ".wav");
+                        pianoSpeaker1.MusicPlay(this, Application.StartupPath + @"\sound\" + keyName + ".wav");
                     }
                     catch (Exception ex)
                     {
@@ -819,16 +816,16 @@ namespace TORDATOR
                     // shown; wrong answers only reach the grade through formula.
                     if (rights >= current_level.nodetotal)
                     {
-                        // DateTime ticks are 100 ns, so dividing by 10,000,000 gives whole
+                        // DateTime ticks are 100 ns, so dividing by TicksPerSecond gives whole
                         // seconds; 900,000,000 ticks is 90 s.
-                        int time = (int)((DateTime.Now.Ticks - start_time) / 10000000);
-                        int gradetemp = current_level.formula(wrongs, time);
+                        int time = (int)((DateTime.Now.Ticks - start_time) / TimeSpan.TicksPerSecond);
+                        int grade = current_level.formula(wrongs, time);
                         // Challenge_Param is a struct, so IndexOf matches current_level by its
                         // field values. That index also picks the slot in the saved grade arrays.
-                        emhdata.challenge_last_grades[challenge_Level.IndexOf(current_level)] = gradetemp;
+                        emhdata.challenge_last_grades[challenge_Level.IndexOf(current_level)] = grade;
                         if (emhdata.challenge_best_grades[challenge_Level.IndexOf(current_level)] < emhdata.challenge_last_grades[challenge_Level.IndexOf(current_level)])
                         {
-                            emhdata.challenge_best_grades[challenge_Level.IndexOf(current_level)] = gradetemp;
+                            emhdata.challenge_best_grades[challenge_Level.IndexOf(current_level)] = grade;
                         }
 
 
@@ -836,14 +833,14 @@ namespace TORDATOR
                         // Subtracting each level's passtimes in list order finds the first level
                         // not yet cleared. With three passes per level, a total of 4 gives 4-3=1,
                         // then 1-3=-2, so the second level is the one in progress.
-                        int kt = emhdata.Totalpasstimes;
-                        Challenge_Param ing_level = challenge_Level[0];
+                        int passesLeft = emhdata.Totalpasstimes;
+                        Challenge_Param levelInProgress = challenge_Level[0];
                         foreach (Challenge_Param cp in challenge_Level)
                         {
-                            kt -= cp.passtimes;
-                            if (kt < 0)
+                            passesLeft -= cp.passtimes;
+                            if (passesLeft < 0)
                             {
-                                ing_level = cp;
+                                levelInProgress = cp;
                                 break;
                             }
                         }
@@ -852,32 +849,32 @@ namespace TORDATOR
                         // so replaying a cleared level adds nothing. Through this path the total
                         // tops out at 15 (five levels times three), below the 18 at which the
                         // search loop would run out without a match.
-                        if (current_level.passgrade <= gradetemp && ing_level.name == current_level.name && current_level.name != challenge_Level[challenge_Level.Count - 1].name)
+                        if (current_level.passgrade <= grade && levelInProgress.name == current_level.name && current_level.name != challenge_Level[challenge_Level.Count - 1].name)
                         {
                             emhdata.Totalpasstimes += 1;
-                            // times_ ends up as the number of passes made inside the level in
+                            // passesInLevel ends up as the number of passes made inside the level in
                             // progress. A new total of 6 minus the first level's 3 gives 3, equal
                             // to passtimes, so the next level unlocks. A total of 4 gives 1, and
                             // the message asks for 2 more.
-                            int times_ = emhdata.Totalpasstimes;
+                            int passesInLevel = emhdata.Totalpasstimes;
                             for (int i = 0; i < challenge_Level.Count; i++)
                             {
-                                if (challenge_Level[i].name == ing_level.name)
+                                if (challenge_Level[i].name == levelInProgress.name)
                                     break;
-                                times_ -= (challenge_Level[i].passtimes);
+                                passesInLevel -= (challenge_Level[i].passtimes);
                             }
-                            if (times_ == ing_level.passtimes)
+                            if (passesInLevel == levelInProgress.passtimes)
                             {
                                 intr = ",成绩合格,恭喜,已解锁下一级";
                             }
                             else
                             {
-                                intr = ",成绩合格," + "还需" + (ing_level.passtimes - times_) + "次合格才能解锁下一级";
+                                intr = ",成绩合格," + "还需" + (levelInProgress.passtimes - passesInLevel) + "次合格才能解锁下一级";
                             }
                         }
                         Savedata();
 
-                        if (MessageBox.Show("结束." + "分数为:" + gradetemp + intr + ",重新开始吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                        if (MessageBox.Show("结束." + "分数为:" + grade + intr + ",重新开始吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
                             // Assigning the mode it already has restarts the same level from zero
                             // with a new start time.
@@ -916,7 +913,7 @@ namespace TORDATOR
                     break;
 
                 case 1:
-                    // There is no sharp on C9 and no flat on A, the top and bottom of the pitch
+                    // There is no sharp on c4 and no flat on _C, the top and bottom of the pitch
                     // lists, so the ±1 step in StaffToPiano does not go past the ends of PianoKey.
                     accidental = (options.sharpAble &&
                         staffPitch != StaffPitch.c4) ?
@@ -942,7 +939,7 @@ namespace TORDATOR
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void timer1_Callenge_Tick(object sender, EventArgs e)
+        private void timer1_Challenge_Tick(object sender, EventArgs e)
         {
             long tick = DateTime.Now.Ticks;
             Random ran = new Random((Int32)(tick & 0xffffffffL) | (Int32)(tick >> 32));
@@ -1084,22 +1081,22 @@ namespace TORDATOR
         {
             // Every StaffPitch name must also exist in PianoKey. The accidental then moves one
             // step in PianoKey order.
-            PianoKey temp = (PianoKey)Enum.Parse(typeof(PianoKey),
+            PianoKey pianoKey = (PianoKey)Enum.Parse(typeof(PianoKey),
                 Enum.GetName(staffPitch.GetType(), staffPitch));
             switch (accidental)
             {
                 case Accidental.Sharp:
-                    temp = temp + 1;
+                    pianoKey = pianoKey + 1;
                     break;
 
                 case Accidental.Flat:
-                    temp = temp - 1;
+                    pianoKey = pianoKey - 1;
                     break;
 
                 default:
                     break;
             }
-            return temp;
+            return pianoKey;
         }
 
         private void ModeChange(byte mode)
@@ -1109,10 +1106,10 @@ namespace TORDATOR
         //提示码转音乐符号
         private void PianoToStaff(PianoKey pianoKey, out StaffPitch staffPitch, out Accidental accidental)
         {
-            String temp = Enum.GetName(typeof(PianoKey), pianoKey);
+            String keyName = Enum.GetName(typeof(PianoKey), pianoKey);
             // Black keys always come back as sharps, never as flats. A PianoKey name must be a
             // StaffPitch name, plus "Sharp" for black keys.
-            if (temp.Contains("Sharp"))
+            if (keyName.Contains("Sharp"))
             {
                 accidental = Accidental.Sharp;
             }
@@ -1121,7 +1118,7 @@ namespace TORDATOR
                 accidental = Accidental.Null;
             }
             staffPitch = (StaffPitch)Enum.Parse(typeof(StaffPitch),
-                temp.Replace("Sharp", ""));
+                keyName.Replace("Sharp", ""));
         }
 
         private void intoRememberMode()
@@ -1137,7 +1134,7 @@ namespace TORDATOR
             IfHintSK = options.ifHint;
 
             // Remember mode has no generated notes; notes come only from key presses.
-            timer1.Tick -= timer1_Callenge_Tick;
+            timer1.Tick -= timer1_Challenge_Tick;
             timer1.Tick -= timer1_Tick;
             timer1.Enabled = false;
             FormStyle = FormBorderStyle.None;
@@ -1166,7 +1163,7 @@ namespace TORDATOR
             rights = 0;
             wrongs = 0;
             FormTitle = "优效识谱(练习)" + "   正确: " + rights + "  错误: " + wrongs;
-            timer1.Tick -= timer1_Callenge_Tick;
+            timer1.Tick -= timer1_Challenge_Tick;
             timer1.Tick -= timer1_Tick;
             timer1.Tick += timer1_Tick;
             timer1.Enabled = true;
@@ -1188,11 +1185,11 @@ namespace TORDATOR
             if (_challenge_level.clef)
             {
                 long tick = DateTime.Now.Ticks;
-                Random slef_ran = new Random((Int32)(tick & 0xffffffffL) | (Int32)(tick >> 32));
+                Random ran = new Random((Int32)(tick & 0xffffffffL) | (Int32)(tick >> 32));
                 int count = Enum.GetNames(typeof(Clef)).Length;
                 // Each Clef value is picked with equal chance. This assumes Clef values run from
                 // zero without gaps.
-                staffScreen1.Clef = (Clef)slef_ran.Next(count);
+                staffScreen1.Clef = (Clef)ran.Next(count);
             }
             else
             {
@@ -1207,8 +1204,8 @@ namespace TORDATOR
             // Both handlers are removed before one is added, so re-entering a mode never stacks
             // Tick handlers. Removing a handler that is not attached does nothing.
             timer1.Tick -= timer1_Tick;
-            timer1.Tick -= timer1_Callenge_Tick;
-            timer1.Tick += timer1_Callenge_Tick;
+            timer1.Tick -= timer1_Challenge_Tick;
+            timer1.Tick += timer1_Challenge_Tick;
 
 
             staffScreen1.SlideMode = false;
@@ -1231,7 +1228,7 @@ namespace TORDATOR
 
             // GDI treats the right and bottom edges of the region as exclusive, hence the +1 so
             // the last pixel column and row stay inside.
-            int rectNow = GDI32dll.CreateRoundRectRgn(
+            int region = GDI32dll.CreateRoundRectRgn(
                 0,              //圆形区域X坐标
                 0,              //圆弧Y坐标
                 Width + 1,      //Width
@@ -1242,7 +1239,7 @@ namespace TORDATOR
             GDI32dll.SetWindowRgn
                 (
                 Handle,     //窗口句柄
-                rectNow,    //窗口区域
+                region,    //窗口区域
                 true        //重绘与否
                 );
         }
@@ -1386,18 +1383,18 @@ namespace TORDATOR
             // in keyBoard1_EventKeyDown.
             if (current_level.name == null)
             {
-                int kt = emhdata.Totalpasstimes;
-                Challenge_Param ing_level = challenge_Level[0];
+                int passesLeft = emhdata.Totalpasstimes;
+                Challenge_Param levelInProgress = challenge_Level[0];
                 foreach (Challenge_Param cp in challenge_Level)
                 {
-                    kt -= cp.passtimes;
-                    if (kt < 0)
+                    passesLeft -= cp.passtimes;
+                    if (passesLeft < 0)
                     {
-                        ing_level = cp;
+                        levelInProgress = cp;
                         break;
                     }
                 }
-                current_level = ing_level;
+                current_level = levelInProgress;
             }
             Mode = Modes.challengeMode;
         }

@@ -81,7 +81,7 @@ namespace Tests
             Options(d =>
             {
                 Ui.Click(F<Control>(d, "button7"));
-                Assert.Equal(0, F<Panel>(d, "ctrlPanel").Controls.GetChildIndex(F<Control>(d, "golbalPanel")));
+                Assert.Equal(0, F<Panel>(d, "ctrlPanel").Controls.GetChildIndex(F<Control>(d, "globalPanel")));
                 F<ComboBox>(d, "comboBox1").SelectedItem = "_G";
                 F<RadioButton>(d, "midout").Checked = true;
                 Ok(d);

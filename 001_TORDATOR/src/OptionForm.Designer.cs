@@ -60,7 +60,7 @@ namespace TORDATOR
             this.chalevelhint = new System.Windows.Forms.Label();
             this.label53 = new System.Windows.Forms.Label();
             this.button8 = new CysaRia.Button();
-            this.golbalPanel = new System.Windows.Forms.Panel();
+            this.globalPanel = new System.Windows.Forms.Panel();
             this.label2 = new System.Windows.Forms.Label();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.midout = new System.Windows.Forms.RadioButton();
@@ -198,7 +198,7 @@ namespace TORDATOR
             this.chaPanel.SuspendLayout();
             this.panel6.SuspendLayout();
             this.panel7.SuspendLayout();
-            this.golbalPanel.SuspendLayout();
+            this.globalPanel.SuspendLayout();
             this.panel5.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel3.SuspendLayout();
@@ -221,7 +221,7 @@ namespace TORDATOR
             this.ctrlPanel.Controls.Add(this.remPanel);
             this.ctrlPanel.Controls.Add(this.prcPanel);
             this.ctrlPanel.Controls.Add(this.chaPanel);
-            this.ctrlPanel.Controls.Add(this.golbalPanel);
+            this.ctrlPanel.Controls.Add(this.globalPanel);
             // 
             // remButton
             // 
@@ -236,7 +236,7 @@ namespace TORDATOR
             this.remButton.NormalImage = global::TORDATOR.Properties.Resources.ButtonNormal;
             this.remButton.Size = new System.Drawing.Size(75, 24);
             this.remButton.TabIndex = 0;
-            this.remButton.Click += new System.EventHandler(this.button3_Click);
+            this.remButton.Click += new System.EventHandler(this.remButton_Click);
             // 
             // prcButton
             // 
@@ -251,7 +251,7 @@ namespace TORDATOR
             this.prcButton.NormalImage = global::TORDATOR.Properties.Resources.ButtonNormal;
             this.prcButton.Size = new System.Drawing.Size(75, 24);
             this.prcButton.TabIndex = 1;
-            this.prcButton.Click += new System.EventHandler(this.button5_Click);
+            this.prcButton.Click += new System.EventHandler(this.prcButton_Click);
             // 
             // chaButton
             // 
@@ -266,7 +266,7 @@ namespace TORDATOR
             this.chaButton.NormalImage = global::TORDATOR.Properties.Resources.ButtonNormal;
             this.chaButton.Size = new System.Drawing.Size(75, 24);
             this.chaButton.TabIndex = 2;
-            this.chaButton.Click += new System.EventHandler(this.button6_Click);
+            this.chaButton.Click += new System.EventHandler(this.chaButton_Click);
             // 
             // button7
             // 
@@ -668,20 +668,20 @@ namespace TORDATOR
             this.button8.TabIndex = 1;
             this.button8.Click += new System.EventHandler(this.button8_Click);
             // 
-            // golbalPanel
+            // globalPanel
             // 
-            this.golbalPanel.Controls.Add(this.label2);
-            this.golbalPanel.Controls.Add(this.comboBox1);
-            this.golbalPanel.Controls.Add(this.midout);
-            this.golbalPanel.Controls.Add(this.wavout);
-            this.golbalPanel.Controls.Add(this.label39);
-            this.golbalPanel.Controls.Add(this.button3);
-            this.golbalPanel.Controls.Add(this.button12);
-            this.golbalPanel.Controls.Add(this.panel5);
-            this.golbalPanel.Location = new System.Drawing.Point(0, 36);
-            this.golbalPanel.Name = "golbalPanel";
-            this.golbalPanel.Size = new System.Drawing.Size(764, 433);
-            this.golbalPanel.TabIndex = 8;
+            this.globalPanel.Controls.Add(this.label2);
+            this.globalPanel.Controls.Add(this.comboBox1);
+            this.globalPanel.Controls.Add(this.midout);
+            this.globalPanel.Controls.Add(this.wavout);
+            this.globalPanel.Controls.Add(this.label39);
+            this.globalPanel.Controls.Add(this.button3);
+            this.globalPanel.Controls.Add(this.button12);
+            this.globalPanel.Controls.Add(this.panel5);
+            this.globalPanel.Location = new System.Drawing.Point(0, 36);
+            this.globalPanel.Name = "globalPanel";
+            this.globalPanel.Size = new System.Drawing.Size(764, 433);
+            this.globalPanel.TabIndex = 8;
             // 
             // label2
             // 
@@ -734,7 +734,7 @@ namespace TORDATOR
             this.button3.NormalImage = global::TORDATOR.Properties.Resources.ButtonNormal;
             this.button3.Size = new System.Drawing.Size(75, 24);
             this.button3.TabIndex = 3;
-            this.button3.Click += new System.EventHandler(this.button3_Click_1);
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             // 
             // button12
             // 
@@ -842,8 +842,8 @@ namespace TORDATOR
             this.panel3.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel5.ResumeLayout(false);
-            this.golbalPanel.ResumeLayout(false);
-            this.golbalPanel.PerformLayout();
+            this.globalPanel.ResumeLayout(false);
+            this.globalPanel.PerformLayout();
             this.panel7.ResumeLayout(false);
             this.panel6.ResumeLayout(false);
             this.chaPanel.ResumeLayout(false);

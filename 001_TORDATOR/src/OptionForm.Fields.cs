@@ -165,7 +165,7 @@ namespace TORDATOR
         private System.Windows.Forms.Label label46;
         private NumericUpDown numericUpDown1;
         private System.Windows.Forms.CheckBox checkBox2;
-        private Panel golbalPanel;
+        private Panel globalPanel;
         private Panel panel5;
         private pianoKeyLabel pianoKeyLabel61;
         private CysaRia.Button button3;
@@ -231,7 +231,7 @@ namespace TORDATOR
 
         private CysaRia.Button button14;
         private Panel panel7;
-        bool ifShowGlobelSettingPanel;
+        bool ifShowGlobalSettingPanel;
         /// <summary>
         /// Starts false and is public, so code holding a reference to the form can read or reset
         /// it.

@@ -28,9 +28,9 @@ namespace TORDATOR
                         remPanel.Focus();
                         // The global settings panel is hidden on every mode change, so it never
                         // covers the new mode's panel.
-                        if (ifShowGlobelSettingPanel)
+                        if (ifShowGlobalSettingPanel)
                         {
-                            IfShowGlobelSettingPanel = false;
+                            IfShowGlobalSettingPanel = false;
                         }
                         // The active mode button takes its colour sample's image, and the other
                         // two go back to the default image.
@@ -42,9 +42,9 @@ namespace TORDATOR
                     case Modes.handPracticeMode:
                         prcPanel.BringToFront();
                         prcPanel.Focus();
-                        if (ifShowGlobelSettingPanel)
+                        if (ifShowGlobalSettingPanel)
                         {
-                            IfShowGlobelSettingPanel = false;
+                            IfShowGlobalSettingPanel = false;
                         }
                         remButton.NormalImage = TORDATOR.Properties.Resources.ButtonNormal;
                         prcButton.NormalImage = button9.NormalImage;
@@ -53,9 +53,9 @@ namespace TORDATOR
                     case Modes.challengeMode:
                         chaPanel.BringToFront();
                         chaPanel.Focus();
-                        if (ifShowGlobelSettingPanel)
+                        if (ifShowGlobalSettingPanel)
                         {
-                            IfShowGlobelSettingPanel = false;
+                            IfShowGlobalSettingPanel = false;
                         }
                         remButton.NormalImage = TORDATOR.Properties.Resources.ButtonNormal;
                         prcButton.NormalImage = TORDATOR.Properties.Resources.ButtonNormal;
@@ -128,34 +128,34 @@ namespace TORDATOR
             }
         }
 
-        public bool IfShowGlobelSettingPanel
+        public bool IfShowGlobalSettingPanel
         {
             get
             {
-                return ifShowGlobelSettingPanel;
+                return ifShowGlobalSettingPanel;
             }
             set
             {
-                ifShowGlobelSettingPanel = value;
+                ifShowGlobalSettingPanel = value;
                 if (value)
                 {
                     button7.Caption = "隐藏全局设置";
                     switch (mode)
                     {
                         case Modes.rememberMode:
-                            golbalPanel.BackColor = remPanel.BackColor;
+                            globalPanel.BackColor = remPanel.BackColor;
                             break;
                         case Modes.knowPracticeMode:
-                            golbalPanel.BackColor = prcPanel.BackColor;
+                            globalPanel.BackColor = prcPanel.BackColor;
                             break;
                         case Modes.handPracticeMode:
-                            golbalPanel.BackColor = prcPanel.BackColor;
+                            globalPanel.BackColor = prcPanel.BackColor;
                             break;
                         case Modes.challengeMode:
-                            golbalPanel.BackColor = chaPanel.BackColor;
+                            globalPanel.BackColor = chaPanel.BackColor;
                             break;
                     }
-                    golbalPanel.BringToFront();
+                    globalPanel.BringToFront();
                     button12.Focus();
                     // The combo box shows the saved clef each time the panel opens.
                     comboBox1.Text = Enum.GetName(typeof(Clef), OP.clef);
@@ -163,7 +163,7 @@ namespace TORDATOR
                 else
                 {
                     button7.Caption = "显示全局设置";
-                    golbalPanel.SendToBack();
+                    globalPanel.SendToBack();
                 }
             }
         }
@@ -207,10 +207,10 @@ namespace TORDATOR
                 }
             }
             //初始化
-            ImageList L = new ImageList();
-            L.Images.Add("note", Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("TORDATOR.ResourceFolder.note.png")));
-            listView1.LargeImageList = L;
-            listView1.SmallImageList = L;
+            ImageList imageList = new ImageList();
+            imageList.Images.Add("note", Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("TORDATOR.ResourceFolder.note.png")));
+            listView1.LargeImageList = imageList;
+            listView1.SmallImageList = imageList;
             string[] names = Enum.GetNames(typeof(StaffPitch));
             for (int i = 0; i < names.Length; i++)
             {
@@ -239,7 +239,7 @@ namespace TORDATOR
             this.OP.LoadSetting();
             SetCtrl(OP, Ctrls.Null);
             this.OptionFormColor = OP.color4;
-            this.IfShowGlobelSettingPanel = false;
+            this.IfShowGlobalSettingPanel = false;
             this.changedSetting = false;
             // Outside challenge mode, the first level is preselected.
             if (mf.Mode != Modes.challengeMode)
@@ -250,18 +250,18 @@ namespace TORDATOR
             {
                 current_level = mf.current_level;
             }
-            int temp_i = 0;
+            int passesBefore = 0;
             //因为最后一个是必须晋级的,不需要统计
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < MainForm.challenge_Level.Count; i++)
             {
                 RadioButton rb = (RadioButton)(this.Controls.Find("chalevel" + i.ToString(), true)[0]);
                 rb.Text = MainForm.challenge_Level[i].name;
                 rb.Tag = MainForm.challenge_Level[i].name + "  \n最佳得分:" + mf.emhdata.challenge_best_grades[i] + ",上次得分:" + mf.emhdata.challenge_last_grades[i];
                 rb.CheckedChanged += new System.EventHandler(this.chalevel0_CheckedChanged);
-                // temp_i is the number of passes needed to reach level i, the sum of passtimes of
+                // passesBefore is the number of passes needed to reach level i, the sum of passtimes of
                 // all earlier levels. A level stays locked while Totalpasstimes is below that sum.
                 // For example, with passtimes 3 and 4, level 2 opens at 7 passes.
-                if (mf.emhdata.Totalpasstimes < temp_i)
+                if (mf.emhdata.Totalpasstimes < passesBefore)
                 {
                     rb.Enabled = false;
                     rb.Text = "（未解锁）";
@@ -269,11 +269,11 @@ namespace TORDATOR
                 else
                 {
                     // Unlocked but not yet passed: the hint shows how many passes remain. For
-                    // example, with temp_i 3, passtimes 4 and 5 passes in total, it says 2 more
+                    // example, with passesBefore 3, passtimes 4 and 5 passes in total, it says 2 more
                     // are needed.
-                    if (mf.emhdata.Totalpasstimes < temp_i + MainForm.challenge_Level[i].passtimes)
+                    if (mf.emhdata.Totalpasstimes < passesBefore + MainForm.challenge_Level[i].passtimes)
                     {
-                        rb.Tag = rb.Tag + ",还需" + (MainForm.challenge_Level[i].passtimes - (mf.emhdata.Totalpasstimes - temp_i)) + "次合格才能晋级";
+                        rb.Tag = rb.Tag + ",还需" + (MainForm.challenge_Level[i].passtimes - (mf.emhdata.Totalpasstimes - passesBefore)) + "次合格才能晋级";
                     }
                 }
                 //这里是设置详细说明的.
@@ -286,7 +286,7 @@ namespace TORDATOR
                 }
                 // Accumulated after the checks above, so each level is compared with the passes of
                 // the earlier levels only.
-                temp_i = temp_i + MainForm.challenge_Level[i].passtimes;
+                passesBefore = passesBefore + MainForm.challenge_Level[i].passtimes;
 
                 //添加鼠标移动到上面显示详细说明的功能.
                 //添加移动到上面失去焦点所有控件,显示本楼层详细说明的功能.
@@ -297,10 +297,7 @@ namespace TORDATOR
                 rb.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 //添加根据排序改变位置的功能.
                 //看这个数字排成什么形状,这是梯形.
-                int temp_x = 60 + i * 110;
-                int temp_y = 213 - i * 35;
-                System.Drawing.Point temp_p = new System.Drawing.Point(temp_x, temp_y);
-                rb.Location = temp_p;
+                rb.Location = new System.Drawing.Point(60 + i * 110, 213 - i * 35);
             }
         }
         private void rb_GotFocus(object sender, System.EventArgs e)
@@ -313,9 +310,9 @@ namespace TORDATOR
             // Restores the hint of the selected level when the mouse leaves. This relies on button
             // names following challenge_Level indices, and current_level must be an item of that
             // list.
-            int temp_levelnumber = MainForm.challenge_Level.IndexOf(current_level);
-            RadioButton temp_rb = (RadioButton)(panel7.Controls.Find("chalevel" + temp_levelnumber.ToString(), true)[0]);
-            chalevelhint.Text = (string)(temp_rb.Tag);
+            int levelNumber = MainForm.challenge_Level.IndexOf(current_level);
+            RadioButton rb = (RadioButton)(panel7.Controls.Find("chalevel" + levelNumber.ToString(), true)[0]);
+            chalevelhint.Text = (string)(rb.Tag);
         }
         private void rb_MouseEnter(object sender, System.EventArgs e)
         {
@@ -567,13 +564,13 @@ namespace TORDATOR
                     case Keys.Tab:
                     case Keys.Enter:
                     case Keys.Right:
-                        // C7 is the last key, so Right, Tab or Enter stops there. Left stops at
+                        // c4 is the last key, so Right, Tab or Enter stops there. Left stops at
                         // enum value 1, the first key.
                         if (((pianoKeyLabel)(sender)).PianoKey != PianoKey.c4)
                         {
                             PianoKey pk = ((pianoKeyLabel)(sender)).PianoKey;
                             pk++;
-                            // Relies on every PianoKey between the first key and C7 having a label
+                            // Relies on every PianoKey between the first key and c4 having a label
                             // in PianoKeyLabelTable; a missing one makes the cast from null throw.
                             int id = (int)PianoKeyLabelTable[pk];
                             ((pianoKeyLabel)panel1.Controls[id]).Focus();
@@ -618,8 +615,7 @@ namespace TORDATOR
                 for (int j = 0; j < op.listList[i].Count; j++)
                 {
                     //这些key应该对应于生成琴键键位时候的PianoKey.
-                    int temp = (int)PianoKeyLabelTable[op.listList[i][j]];
-                    panel1.Controls[temp].Text += op.charList[i];
+                    panel1.Controls[(int)PianoKeyLabelTable[op.listList[i][j]]].Text += op.charList[i];
                 }
             }
             // With PianoKeyPanel only the key labels are refreshed, so edits on the other controls
@@ -636,16 +632,16 @@ namespace TORDATOR
                 switch (Mode)
                 {
                     case Modes.rememberMode:
-                        button3_Click(null, null);
+                        remButton_Click(null, null);
                         break;
                     case Modes.knowPracticeMode:
-                        button5_Click(null, null);
+                        prcButton_Click(null, null);
                         break;
                     case Modes.handPracticeMode:
-                        button5_Click(null, null);
+                        prcButton_Click(null, null);
                         break;
                     case Modes.challengeMode:
-                        button6_Click(null, null);
+                        chaButton_Click(null, null);
                         break;
 
                 }
@@ -796,20 +792,20 @@ namespace TORDATOR
 
         private void button7_Click(object sender, EventArgs e)
         {
-            IfShowGlobelSettingPanel = !IfShowGlobelSettingPanel;
+            IfShowGlobalSettingPanel = !IfShowGlobalSettingPanel;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void remButton_Click(object sender, EventArgs e)
         {
             Mode = Modes.rememberMode;
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void prcButton_Click(object sender, EventArgs e)
         {
             Mode = Modes.knowPracticeMode;
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void chaButton_Click(object sender, EventArgs e)
         {
             Mode = Modes.challengeMode;
         }
@@ -862,7 +858,7 @@ namespace TORDATOR
             }
         }
 
-        private void button3_Click_1(object sender, EventArgs e)
+        private void button3_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {

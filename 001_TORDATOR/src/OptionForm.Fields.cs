@@ -13,11 +13,6 @@ namespace TORDATOR
     public partial class OptionForm : TORDATOR.WinUI.OptionFormUI
     {       
         private System.Windows.Forms.Timer timer1;
-        /// <summary>
-        /// CysaRia.Button is written in full because both System.Windows.Forms and CysaRia
-        /// are imported and each has a Button type; a bare Button would be ambiguous and fail to
-        /// compile.
-        /// </summary>
         private CysaRia.Button remButton;
         private CysaRia.panel setPanel;
         private CysaRia.Button button4;
@@ -138,13 +133,7 @@ namespace TORDATOR
         private keyBoardLabel keyBoardLabel3;
         private keyBoardLabel keyBoardLabel2;
         private keyBoardLabel keyBoardLabel1;
-        /// <summary>
-        /// Fields with no access modifier, like this one, are private.
-        /// </summary>
         MainForm mf;
-        /// <summary>
-        /// A byte holds 0–255; it starts at 0.
-        /// </summary>
         private byte opacitySpace = 0;
         private CysaRia.Button button11;
         private System.Windows.Forms.DataGridView dataGridView1;        
@@ -184,13 +173,7 @@ namespace TORDATOR
         private System.Windows.Forms.Label label7;
         private NumericUpDown numericUpDown6;
         private System.Windows.Forms.Label label8;
-        /// <summary>
-        /// No initialiser, so this holds Color.Empty, not black, until assigned.
-        /// </summary>
         Color color1;
-        /// <summary>
-        /// Defaults to Keys.None until a value is assigned.
-        /// </summary>
         Keys chooseKey;
         private GroupBox groupBox1;
         private ListView listView1;
@@ -198,9 +181,6 @@ namespace TORDATOR
         private System.Windows.Forms.CheckBox checkBox6;
         private System.Windows.Forms.CheckBox checkBox5;
         private CysaRia.Button button6;
-        /// <summary>
-        /// Starts false, as no initialiser is given.
-        /// </summary>
         bool keyViewMode;
         Modes mode;
         private Panel panel6;
@@ -215,14 +195,7 @@ namespace TORDATOR
         private System.Windows.Forms.RadioButton midout;
         private System.Windows.Forms.RadioButton wavout;
         private System.Windows.Forms.Label chalevelhint;
-        /// <summary>
-        /// Each entry is a byte, so only values 0–255 can be stored.
-        /// </summary>
         List<byte> ctrlPianoValue;
-        /// <summary>
-        /// Non-generic Hashtables: keys and values come back as object and need casting, and
-        /// reading a missing key returns null rather than throwing.
-        /// </summary>
         Hashtable PianoKeyLabelTable;
         Hashtable keyLabelTable;
         PianoKey pastPianoKey;
@@ -232,31 +205,15 @@ namespace TORDATOR
         private CysaRia.Button button14;
         private Panel panel7;
         bool ifShowGlobalSettingPanel;
-        /// <summary>
-        /// Starts false and is public, so code holding a reference to the form can read or reset
-        /// it.
-        /// </summary>
         public bool changedSetting = false;
-        /// <summary>
-        /// Public with no initialiser, so it holds the default of Challenge_Param until assigned.
-        /// </summary>
         public Challenge_Param current_level;
 
-        /// <summary>
-        /// Standard dispose pattern: disposing is true only when called through Dispose(), and
-        /// false from the finalizer, where other managed objects may already be finalized and must
-        /// not be touched.
-        /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // The components container can be null, so it is checked before use; only then are its
-            // registered components disposed.
             if (disposing && components != null)
             {
                 components.Dispose();
             }
-            // Runs on both paths and last, so the base form releases its child controls and window
-            // handle after this class's own cleanup.
             base.Dispose(disposing);
         }
     }

@@ -11,10 +11,9 @@ namespace Uninstall
             // Any answer but Yes exits without starting the uninstall.
             if (MessageBox.Show("确定要卸载 \"优效识谱EMH\"吗?", "卸载程序", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                string SystemDirectory = Environment.SystemDirectory;
                 // msiexec /x removes the product by its package GUID; /qr shows reduced UI, so the
                 // installer still displays progress.
-                Process.Start(SystemDirectory + "\\msiexec.exe", "/x {3479FEC5-D730-4A51-A75B-0EFCA82DB4A8} /qr");
+                Process.Start(Environment.SystemDirectory + "\\msiexec.exe", "/x {3479FEC5-D730-4A51-A75B-0EFCA82DB4A8} /qr");
             }
         }
     }

@@ -565,7 +565,7 @@ namespace TORDATOR
                     case Keys.Enter:
                     case Keys.Right:
                         // c4 is the last key, so Right, Tab or Enter stops there. Left stops at
-                        // enum value 1, the first key.
+                        // _C, the first key.
                         if (((pianoKeyLabel)(sender)).PianoKey != PianoKey.c4)
                         {
                             PianoKey pk = ((pianoKeyLabel)(sender)).PianoKey;
@@ -577,7 +577,7 @@ namespace TORDATOR
                         }
                         break;
                     case Keys.Left:
-                        if ((int)((pianoKeyLabel)(sender)).PianoKey > 1)
+                        if (((pianoKeyLabel)(sender)).PianoKey > PianoKey._C)
                         {
                             PianoKey pk = ((pianoKeyLabel)(sender)).PianoKey;
                             pk--;

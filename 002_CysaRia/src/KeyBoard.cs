@@ -366,12 +366,10 @@ namespace CysaRia
             int whiteKeyHeight = this.Height - topHeight;
             int blackKeyWidth = (int)(whiteKeyWidth * BlackKeyWidthScale);
             int blackKeyHeight = (int)(this.Height * BlackKeyHeightScale);
-            int x = whiteKeyWidth - blackKeyWidth / 2;
             int x1 = borderWidth;                        //白键初始位置
             // The first black key is centred on the line between the first two white keys.
             int x2 = borderWidth + whiteKeyWidth - blackKeyWidth / 2 ;      //黑键初始位置
             string[] PianoKeyNames = Enum.GetNames(typeof(PianoKey));
-            int WhiteKeyCounter = 1;
             int BlackKeyCounter = 1;
 
             for (int i = 1; i < PianoKeyNames.Length; i++)
